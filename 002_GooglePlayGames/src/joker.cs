@@ -1,0 +1,11 @@
+using Facebook.MiniJSON;
+using Facebook;
+using UnityEngine;
+
+public class joker : MonoBehaviour {
+
+	void Start () {
+
+	}
+	
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class lives_block_back : MonoBehaviour {
+
+
+	private float yy;
+
+	void Start () {
+	
+		if(transform.position.y==4.6f){yy=transform.position.y+1.6f;
+		}else{Destroy(this);}
+		StartCoroutine(kill());
+
+	}
+
+	void Update () {
+		
+		transform.position=Vector3.Lerp(transform.position,new Vector3(transform.position.x,yy,transform.position.z),Time.deltaTime*8);
+	}
+
+	IEnumerator kill(){
+		yield return new WaitForSeconds(1f);
+		transform.position=new Vector3(transform.position.x,yy,transform.position.z);
+		Destroy(this);
+	}
+}
