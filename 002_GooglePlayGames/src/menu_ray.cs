@@ -373,7 +373,7 @@ public class menu_ray : MonoBehaviour {
             }
             if (hit.collider.name == "achievements")
             {
-				GameCenter_sc.achivki_open();
+				google_plus_sc.achivki_open();
             }
 			if (hit.collider.name == "options"){
 				options();

@@ -286,11 +286,11 @@ public class new_finish : MonoBehaviour
 			}
 			if (this.hit.collider.name == "achieves_pop3")
 			{
-				GameCenter_sc.achivki_open();
+				google_plus_sc.achivki_open();
 			}
 			if (this.hit.collider.name == "rating_1")
 			{
-				GameCenter_sc.arcade_reit();
+				google_plus_sc.arcade_reit();
 			}
 			if (this.hit.collider.name == "close_fr_save")
 			{

@@ -96,17 +96,17 @@ public class new_tut : MonoBehaviour
 	{
 		// ray.steps is polled on every physics tick, so each step reacts within one FixedUpdate of
 		// the counter changing.
-		if (ray.steps == 1 && !this.step_1)
+		if (base.GetComponent<ray>().steps == 1 && !this.step_1)
 		{
 			this.step_1 = true;
 			base.StartCoroutine(this.go2());
 		}
-		if (ray.steps == 2 && !this.step_2)
+		if (base.GetComponent<ray>().steps == 2 && !this.step_2)
 		{
 			this.step_2 = true;
 			base.StartCoroutine(this.go3());
 		}
-		if (ray.steps == 3 && !this.step_3)
+		if (base.GetComponent<ray>().steps == 3 && !this.step_3)
 		{
 			this.step_3 = true;
 			base.StartCoroutine(this.go4());

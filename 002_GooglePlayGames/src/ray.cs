@@ -211,6 +211,9 @@ public class ray : MonoBehaviour
 	
 	public string place;
 	public static bool place_bool;
+
+	public static string bunner_full = "MOPUB_INTERSTITIAL_ID";
+	public static string bunner_small = "MOPUB_BANNER_ID";
 	
 	void Start ()   
 	{
@@ -751,7 +754,7 @@ public class ray : MonoBehaviour
 				
 				sharesoc.renderer.material.color = new Color(sharesoc.renderer.material.color.r, sharesoc.renderer.material.color.g, sharesoc.renderer.material.color.b, 0.3f);
 				
-				if(InteractiveConsole.connection)
+				if(InternetChecker.connect)
 				{
 					//INTERNET CONNECTIVITY AVAILABLE
 					InteractiveConsole.screenshot(scores);

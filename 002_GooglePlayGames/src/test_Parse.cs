@@ -244,6 +244,11 @@ public class test_Parse : MonoBehaviour
 			});
 	}
 
+		public static void bun_small_show (bool show)
+		{
+			MoPub.showBanner (ray.bunner_small, show);
+		}
+
 		public static void sent_scores (int my_score,int lvl)
 		{
 
