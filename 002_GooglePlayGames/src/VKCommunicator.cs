@@ -35,7 +35,7 @@ public class VKCommunicator : MonoBehaviour {
     {
         string[] tmp = ParamData.Split('=');
         Params.Add(tmp[0], tmp[1]);
-        VKReq.Init(Params["api_url"], Params["api_id"], Params["viewer_url"],RequestFormat.XML, Params["secret"],string.Empty, Params["sid"]);
+        VKReq.Init(Params["api_url"], Params["api_id"], Params["viewer_id"],RequestFormat.XML, Params["secret"],string.Empty, Params["sid"]);
     }
     public void OnErrorCallback(string ParamData)
     {
