@@ -23,6 +23,7 @@ public class network : MonoBehaviour {
 		Connection_all=GetComponent<connection_all>();
 		MyName=string.Empty;
 		cubeFace=GameObject.Find("cubeFace");
+		FB.Init(SetInit, onHideUnity);
 	}
 	private void SetInit() {
 		

@@ -1,0 +1,82 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+// Builds the objects that the scripts under test look up, as the scene would hold them.
+public static class Scenes
+{
+	static int placed;
+
+	// A scene object with a sprite and a box collider, each at its own place off the board.
+	public static GameObject Obj(string name, Vector3? at = null)
+	{
+		var g = new GameObject(name);
+		g.AddComponent<SpriteRenderer>();
+		g.AddComponent<BoxCollider>();
+		g.transform.position = at ?? new Vector3(50 + 2 * placed++, 50, 0);
+		return g;
+	}
+
+	public static GameObject Prefab(string name)
+	{
+		GameObject p = Host.Prefab(name);
+		p.AddComponent<SpriteRenderer>();
+		p.AddComponent<BoxCollider>();
+		return p;
+	}
+
+	public static void Camera()
+	{
+		var cam = new GameObject("Main Camera") { tag = "MainCamera" };
+		cam.AddComponent<Camera>();
+		cam.transform.position = new Vector3(4, -4, -10);
+	}
+
+	// Inspector fields left empty get what the scene would hand them: the scene object of that
+	// name, else a prefab or an asset named after the field.
+	public static T Fill<T>(T script) where T : Component
+	{
+		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			if (f.GetValue(script) != null) continue;
+			Type t = f.FieldType;
+			if (t == typeof(GameObject)) f.SetValue(script, GameObject.Find(f.Name) ?? Prefab(f.Name));
+			else if (t == typeof(Transform)) f.SetValue(script, (GameObject.Find(f.Name) ?? Prefab(f.Name)).transform);
+			else if (t == typeof(Sprite) || t == typeof(AudioClip)) { var a = (UnityEngine.Object)Activator.CreateInstance(t); a.name = f.Name; f.SetValue(script, a); }
+			else if (t == typeof(GUIText)) f.SetValue(script, new GameObject(f.Name).AddComponent<GUIText>());
+		}
+		return script;
+	}
+
+	public static readonly string[] BoardObjects =
+	{
+		"lives1", "lives2", "lives3", "lives4", "lives5", "options", "title1_in_game", "pause", "volume", "back_button",
+		"achievements", "achievements2", "game1", "game2", "sec1", "sec2", "tochki", "min1", "min2", "square",
+		"score1", "score2", "score3", "score4", "score5", "score6", "score7", "step_number_1", "step_number_2",
+		"mask_1", "mask_2", "timebar_glow", "t0", "t1", "t2", "t3", "t4", "t5", "t6", "t7", "t8", "t9",
+		"table", "bust_1", "bust_2", "bust_3", "bust_4",
+	};
+
+	// The game scene of the older version: the board's object with ray and its neighbours.
+	public static ray Board(params string[] more)
+	{
+		Host.Reset();
+		Camera();
+		foreach (string name in BoardObjects.Concat(more)) Obj(name);
+		var game = new GameObject("game");
+		game.AddComponent<AudioSource>();
+		ray r = Fill(game.AddComponent<ray>());
+		Host.Frame();
+		return r;
+	}
+
+	// A tap: pressed on the object for a frame, then released.
+	public static void Tap(GameObject target)
+	{
+		Host.PointAt(target.transform.position, true);
+		Host.Frame();
+		Host.PointAt(target.transform.position, false);
+		Host.Frame();
+	}
+}
