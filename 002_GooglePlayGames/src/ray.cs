@@ -2587,7 +2587,8 @@ public class ray : MonoBehaviour
 				GameObject block_z=GameObject.Find("block"+xx1+"_"+(-yy1));
 				GameObject block_y=GameObject.Find("block"+xx1+"_"+(-yy1+border));
 				
-				if (block_z == null && block_y != null)
+				// A block still dropping lands before it is asked to drop again.
+				if (block_z == null && block_y != null && block_y.GetComponent<block_down>() == null)
 				{
 					blockx = GameObject.Find("first_row_block");
 				

@@ -136,19 +136,18 @@ namespace UnityEngine
 
 		static void Remove(Object o)
 		{
-			if (o.destroyed) return;
-			var g = o as GameObject;
-			var c = o as Component;
-			if (c is Transform) return;
+			if (o.destroyed || o is Transform) return;
 			o.destroyed = true;
-			if (g != null)
+			// Once destroyed, an object compares equal to null: the checks here go by reference.
+			var g = o as GameObject;
+			if (g is object)
 			{
 				foreach (Transform child in g.transform.children.ToList()) Remove(child.gameObject);
 				foreach (Component part in g.components) part.destroyed = true;
-				if (g.transform.parent != null) g.transform.parent = null;
+				g.transform.parent = null;
 				scene.Remove(g);
 			}
-			else if (c != null) c.gameObject.components.Remove(c);
+			else if (o is Component) ((Component)o).gameObject.components.Remove((Component)o);
 		}
 
 		internal static AsyncOperation RequestLevel(string level)

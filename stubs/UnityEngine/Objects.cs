@@ -24,7 +24,8 @@ namespace UnityEngine
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public static implicit operator bool(Object o) { return !Dead(o); }
-		public override bool Equals(object o) { return o is Object ? this == (Object)o : ReferenceEquals(o, null) && destroyed; }
+		// Equal to itself, and to null once destroyed, as == says; collections find objects by reference.
+		public override bool Equals(object o) { return ReferenceEquals(this, o) || (ReferenceEquals(o, null) && destroyed); }
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
@@ -185,8 +186,8 @@ namespace UnityEngine
 		public Vector3 localPosition { get { return local; } set { local = value; } }
 		public Vector3 position
 		{
-			get { return parentT == null ? local : parentT.position + local; }
-			set { local = parentT == null ? value : value - parentT.position; }
+			get { return parentT is null ? local : parentT.position + local; }
+			set { local = parentT is null ? value : value - parentT.position; }
 		}
 		// Setting the parent keeps the world position, as the engine does by default.
 		public Transform parent
@@ -195,9 +196,9 @@ namespace UnityEngine
 			set
 			{
 				Vector3 world = position;
-				if (parentT != null) parentT.children.Remove(this);
+				if (parentT is object) parentT.children.Remove(this);
 				parentT = value;
-				if (value != null) value.children.Add(this);
+				if (value is object) value.children.Add(this);
 				position = world;
 			}
 		}

@@ -12,7 +12,7 @@ public static class Scenes
 	public static GameObject Obj(string name, Vector3? at = null)
 	{
 		var g = new GameObject(name);
-		g.AddComponent<SpriteRenderer>();
+		g.AddComponent<SpriteRenderer>().sprite = new Sprite { name = name };
 		g.AddComponent<BoxCollider>();
 		g.transform.position = at ?? new Vector3(50 + 2 * placed++, 50, 0);
 		return g;
@@ -58,7 +58,8 @@ public static class Scenes
 		"table", "bust_1", "bust_2", "bust_3", "bust_4",
 	};
 
-	// The game scene of the older version: the board's object with ray and its neighbours.
+	// The game scene of the older version: the board's object with ray and its neighbours; ray
+	// starts on the next frame.
 	public static ray Board(params string[] more)
 	{
 		Host.Reset();
@@ -66,9 +67,7 @@ public static class Scenes
 		foreach (string name in BoardObjects.Concat(more)) Obj(name);
 		var game = new GameObject("game");
 		game.AddComponent<AudioSource>();
-		ray r = Fill(game.AddComponent<ray>());
-		Host.Frame();
-		return r;
+		return Fill(game.AddComponent<ray>());
 	}
 
 	// A tap: pressed on the object for a frame, then released.

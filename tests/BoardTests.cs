@@ -1,0 +1,120 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class BoardTests
+{
+	static readonly string[] StoryObjects = Enumerable.Range(0, 10).SelectMany(d => new[] { "xx" + d, "xll" + d })
+		.Concat(new[] { "level_4", "level_5", "lives_block", "vetki_niz", "vetki_verh", "vetki_mid", "Forest2", "bar",
+			"a1", "a2", "a3", "a4", "a5", "a6", "a01", "a02", "a03", "st_l_1", "st_l_2", "st_l_h1", "st_l_dots", "st_game",
+			"start_time", "start_steps", "start_arcade", "bar_blue", "bar_yellow", "brogressbar", "progressbar_back",
+			"progressbar_stroke", "star_anim", "die_simbol" })
+		.Concat(Enumerable.Range(0, 10).Select(d => "step_" + d)).ToArray();
+
+	// The story scene with the board's parts: desk and its block prefab, the first-row template.
+	static ray Story(int playerLevel)
+	{
+		ray game = Scenes.Board(StoryObjects);
+		PlayerPrefs.SetInt("player_level", playerLevel);
+		game.lvl1 = playerLevel;
+		GameObject block = Scenes.Prefab("block");
+		Scenes.Fill(block.AddComponent<block>());
+		var desk = game.gameObject.AddComponent<desk>();
+		desk.block = block;
+		GameObject first = Scenes.Obj("first_row_block", new Vector3(0, 0.85f, 0));
+		Scenes.Fill(first.AddComponent<block>());
+		first.AddComponent<first_row_fix>();
+		Scenes.Fill(game.menu_pop_start.gameObject.AddComponent<menu_pop>());
+		foreach (Transform glow in new[] { game.flow_1, game.flow_2, game.flow_3, game.flow_4, game.flow_5 }) glow.gameObject.tag = "glow";
+		GooglePlayGames.PlayGamesPlatform.Reset();
+		new GameObject("google").AddComponent<google_plus_sc>();
+		game.menu_pop_start.gameObject.AddComponent<start_game_pop_numers>();
+		Host.Frames(2);
+		return game;
+	}
+
+	static GameObject Block(float x, float y) { return GameObject.Find("block" + x + "_" + y); }
+
+	static GameObject[] Blocks()
+	{
+		return Enumerable.Range(0, 6).SelectMany(x => Enumerable.Range(0, 6).Select(y => Block(x * 1.7f, -y * 1.7f))).ToArray();
+	}
+
+	// A story level started and its round begun (the start popup's play button).
+	static ray Playing(int level, int playerLevel)
+	{
+		ray game = Story(playerLevel);
+		Scenes.Tap(GameObject.Find("level_" + level));
+		Host.Run(1);
+		Scenes.Tap(GameObject.Find("st_game"));
+		Host.Run(0.5f);
+		return game;
+	}
+
+	// Presses on the first block, drags over the others and lets go.
+	static void Drag(params GameObject[] path)
+	{
+		foreach (GameObject b in path) { Host.PointAt(b.transform.position, true); Host.Frame(); }
+		Host.PointAt(path[path.Length - 1].transform.position, false);
+		Host.Frame();
+	}
+
+	static void Colour(GameObject b, string tag) { b.tag = tag; }
+
+	static Sprite SpriteOf(string name) { return GameObject.Find(name).GetComponent<SpriteRenderer>().sprite; }
+
+	[Fact]
+	public void Tapping_an_open_level_starts_its_round_on_a_full_board()
+	{
+		ray game = Story(5);
+		Scenes.Tap(GameObject.Find("level_4"));
+		Host.Run(1);
+		Assert.Equal(4, game.play_lvl);
+		Assert.Equal(19, game.round_steps);
+		Assert.NotNull(GameObject.Find("menu_pop_start"));
+		Assert.Equal("xx1", SpriteOf("a4").name);
+		Assert.Equal("xx6", SpriteOf("a3").name);
+		Assert.All(Blocks(), b => Assert.Contains(b.tag, new[] { "col1", "col2", "col3", "col4", "col5" }));
+
+		Scenes.Tap(GameObject.Find("st_game"));
+		Host.Frame();
+		Assert.NotNull(game.GetComponent<score_challenge>());
+		Assert.Equal("Score challenge", game.game_is);
+		Play.Clean();
+	}
+
+	[Fact]
+	public void Dragging_over_a_colour_clears_the_line_and_the_board_refills()
+	{
+		ray game = Playing(4, 5);
+		GameObject a = Block(0, -8.5f), b = Block(1.7f, -8.5f), c = Block(1.7f, -6.8f), above = Block(0, -6.8f);
+		foreach (GameObject x in new[] { a, b, c }) Colour(x, "col2");
+		Colour(above, "col3");
+		int lines = achivki.lines;
+
+		Drag(a, b, c);
+		Host.Run(2);
+		Assert.Equal(1, game.steps);
+		Assert.Equal((2 + 3 * 0.5f) * 30, game.scores);
+		Assert.Equal(lines + 1, achivki.lines);
+		Assert.True(a == null && b == null && c == null);
+		Assert.Same(above, Block(0, -8.5f));
+		Assert.All(Blocks(), x => Assert.StartsWith("col", x.tag));
+		Play.Clean();
+	}
+
+	[Fact]
+	public void A_single_block_let_go_is_restored()
+	{
+		ray game = Playing(4, 5);
+		GameObject a = Block(3.4f, -3.4f);
+		Colour(a, "col4");
+		Drag(a);
+		Host.Run(0.5f);
+		Assert.Equal("col4", a.tag);
+		Assert.Equal(1f, a.transform.localScale.x);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("glow"));
+		Assert.Equal(0, game.steps);
+		Play.Clean();
+	}
+}
