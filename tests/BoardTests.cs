@@ -8,7 +8,9 @@ public class BoardTests
 		.Concat(new[] { "level_4", "level_5", "lives_block", "vetki_niz", "vetki_verh", "vetki_mid", "Forest2", "bar",
 			"a1", "a2", "a3", "a4", "a5", "a6", "a01", "a02", "a03", "st_l_1", "st_l_2", "st_l_h1", "st_l_dots", "st_game",
 			"start_time", "start_steps", "start_arcade", "bar_blue", "bar_yellow", "brogressbar", "progressbar_back",
-			"progressbar_stroke", "star_anim", "die_simbol" })
+			"progressbar_stroke", "star_anim", "die_simbol", "map", "restart_r", "sss1", "sss2", "sss3", "nextlvl", "achieves_pop3",
+			"rating_1", "back_button_fin", "gratz", "win_e", "fr_block", "fin_butt", "fri_pic_1", "fri_txt_1", "level_10" })
+		.Concat(Enumerable.Range(1, 7).Select(d => "score_fin_" + d))
 		.Concat(Enumerable.Range(0, 10).Select(d => "step_" + d)).ToArray();
 
 	// The story scene with the board's parts: desk and its block prefab, the first-row template.
@@ -19,16 +21,19 @@ public class BoardTests
 		game.lvl1 = playerLevel;
 		GameObject block = Scenes.Prefab("block");
 		Scenes.Fill(block.AddComponent<block>());
+		game.gameObject.AddComponent<test_Parse>().enabled = false;
 		var desk = game.gameObject.AddComponent<desk>();
 		desk.block = block;
 		GameObject first = Scenes.Obj("first_row_block", new Vector3(0, 0.85f, 0));
 		Scenes.Fill(first.AddComponent<block>());
 		first.AddComponent<first_row_fix>();
-		Scenes.Fill(game.menu_pop_start.gameObject.AddComponent<menu_pop>());
+		foreach (Transform popup in new[] { game.menu_pop_start, game.menu_pop_fin, game.friends_save, game.menu_pop_save_friends, game.menu_pop_arcade_fin, game.menu_pop })
+			popup.gameObject.AddComponent<menu_pop>();
 		foreach (Transform glow in new[] { game.flow_1, game.flow_2, game.flow_3, game.flow_4, game.flow_5 }) glow.gameObject.tag = "glow";
 		GooglePlayGames.PlayGamesPlatform.Reset();
 		new GameObject("google").AddComponent<google_plus_sc>();
 		game.menu_pop_start.gameObject.AddComponent<start_game_pop_numers>();
+		game.menu_pop_save_friends.gameObject.AddComponent<start_game_pop_numers>();
 		Host.Frames(2);
 		return game;
 	}
@@ -60,6 +65,16 @@ public class BoardTests
 	}
 
 	static void Colour(GameObject b, string tag) { b.tag = tag; }
+
+	// A move over two blocks of one colour in the bottom row.
+	static void Move()
+	{
+		GameObject a = Block(0, -8.5f), b = Block(1.7f, -8.5f);
+		Colour(a, "col1");
+		Colour(b, "col1");
+		Drag(a, b);
+		Host.Run(1);
+	}
 
 	static Sprite SpriteOf(string name) { return GameObject.Find(name).GetComponent<SpriteRenderer>().sprite; }
 
@@ -115,6 +130,58 @@ public class BoardTests
 		Assert.Equal(1f, a.transform.localScale.x);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("glow"));
 		Assert.Equal(0, game.steps);
+		Play.Clean();
+	}
+
+	[Fact]
+	public void The_last_step_of_a_won_round_saves_score_and_stars_and_opens_the_next_level()
+	{
+		ray game = Playing(4, 4);
+		game.steps = 18;
+		game.scores = 2200;
+		Move();
+		Host.Run(5);
+		// A win is kept under the next level's keys, where the map's tile for this level reads it.
+		Assert.Equal(2260f, PlayerPrefs.GetFloat("score_level_5"));
+		Assert.Equal(2, PlayerPrefs.GetInt("star_lvl_5"));
+		Assert.Equal(5, PlayerPrefs.GetInt("player_level"));
+		Assert.Equal("", PlayerPrefs.GetString("live_h"));
+		Assert.Equal("spr_win_label", SpriteOf("gratz").name);
+		Assert.NotNull(GameObject.Find("menu_pop_fin"));
+		Play.Clean();
+	}
+
+	[Fact]
+	public void A_round_lost_on_the_clock_costs_a_life_and_shows_the_timer()
+	{
+		ray game = Playing(5, 5);
+		Assert.NotNull(game.GetComponent<time_attack>());
+		Host.Run(63);
+		System.DateTime next = System.Convert.ToDateTime(PlayerPrefs.GetString("live_h"));
+		Assert.InRange((next - System.DateTime.Now).TotalMinutes, 9, 10);
+		Assert.Equal(5, PlayerPrefs.GetInt("player_level"));
+		Assert.Equal(0, PlayerPrefs.GetInt("star_lvl_5"));
+		Assert.Equal("spr_fail_label", SpriteOf("gratz").name);
+		Host.Run(0.1f);
+		Assert.Equal(4, game.lives);
+		Assert.False(GameObject.Find("lives5").renderer.enabled);
+		Assert.True(GameObject.Find("lives4").renderer.enabled);
+		Assert.True(GameObject.Find("min1").renderer.enabled);
+		Assert.Equal("t9", SpriteOf("min2").name);
+		Play.Clean();
+	}
+
+	[Fact]
+	public void A_won_tenth_level_opens_the_friends_screen()
+	{
+		ray game = Playing(10, 10);
+		game.steps = game.round_steps - 1;
+		game.scores = game.round_score + 1;
+		Move();
+		Host.Run(3);
+		Assert.NotNull(GameObject.Find("friends_save"));
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal(11, PlayerPrefs.GetInt("player_level"));
 		Play.Clean();
 	}
 }
