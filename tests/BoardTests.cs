@@ -6,10 +6,11 @@ public class BoardTests
 {
 	static readonly string[] StoryObjects = Enumerable.Range(0, 10).SelectMany(d => new[] { "xx" + d, "xll" + d })
 		.Concat(new[] { "level_4", "level_5", "lives_block", "vetki_niz", "vetki_verh", "vetki_mid", "Forest2", "bar",
-			"a1", "a2", "a3", "a4", "a5", "a6", "a01", "a02", "a03", "st_l_1", "st_l_2", "st_l_h1", "st_l_dots", "st_game",
+			"a1", "a2", "a3", "a4", "a5", "a6", "a01", "a02", "a03", "st_l_1", "st_l_2", "st_l_h1", "st_l_dots", "st_game", "st_game2",
 			"start_time", "start_steps", "start_arcade", "bar_blue", "bar_yellow", "brogressbar", "progressbar_back",
 			"progressbar_stroke", "star_anim", "die_simbol", "map", "restart_r", "sss1", "sss2", "sss3", "nextlvl", "achieves_pop3",
-			"rating_1", "back_button_fin", "gratz", "win_e", "fr_block", "fin_butt", "fri_pic_1", "fri_txt_1", "level_10" })
+			"rating_1", "back_button_fin", "gratz", "win_e", "fr_block", "fin_butt", "fri_pic_1", "fri_txt_1", "level_10",
+			"joker", "replay", "continue", "menu_pop_", "fox_fin", "gz_bro", "new_record", "vidra_off", "vydra_fin" })
 		.Concat(Enumerable.Range(1, 7).Select(d => "score_fin_" + d))
 		.Concat(Enumerable.Range(0, 10).Select(d => "step_" + d)).ToArray();
 
@@ -27,7 +28,7 @@ public class BoardTests
 		GameObject first = Scenes.Obj("first_row_block", new Vector3(0, 0.85f, 0));
 		Scenes.Fill(first.AddComponent<block>());
 		first.AddComponent<first_row_fix>();
-		foreach (Transform popup in new[] { game.menu_pop_start, game.menu_pop_fin, game.friends_save, game.menu_pop_save_friends, game.menu_pop_arcade_fin, game.menu_pop })
+		foreach (Transform popup in new[] { game.menu_pop_start, game.menu_pop_fin, game.friends_save, game.menu_pop_save_friends, game.menu_pop_arcade_fin, game.menu_pop, game.menu_pop_2 })
 			popup.gameObject.AddComponent<menu_pop>();
 		foreach (Transform glow in new[] { game.flow_1, game.flow_2, game.flow_3, game.flow_4, game.flow_5 }) glow.gameObject.tag = "glow";
 		GooglePlayGames.PlayGamesPlatform.Reset();
@@ -182,6 +183,101 @@ public class BoardTests
 		Assert.NotNull(GameObject.Find("friends_save"));
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal(11, PlayerPrefs.GetInt("player_level"));
+		Play.Clean();
+	}
+
+	[Fact]
+	public void Boosters_clear_a_cross_or_a_colour_and_make_a_joker()
+	{
+		ray game = Playing(4, 5);
+		foreach (GameObject x in Blocks()) Colour(x, "col2");
+		GameObject[] before = Blocks();
+		Scenes.Tap(GameObject.Find("bust_3"));
+		Scenes.Tap(Block(3.4f, -3.4f));
+		Host.Run(2);
+		Assert.Equal(11, before.Count(x => x == null));
+		Assert.Equal(1, game.steps);
+		Assert.All(Blocks(), x => Assert.NotNull(x));
+
+		foreach (GameObject x in Blocks()) Colour(x, "col3");
+		GameObject green = Block(0, 0), other = Block(8.5f, -8.5f);
+		Colour(green, "col1");
+		Colour(other, "col1");
+		before = Blocks();
+		Scenes.Tap(GameObject.Find("bust_1"));
+		Scenes.Tap(green);
+		Host.Run(2);
+		Assert.True(green == null && other == null);
+		Assert.Equal(2, before.Count(x => x == null));
+		Assert.Equal(2, game.steps);
+
+		GameObject joker = Block(5.1f, -5.1f);
+		Scenes.Tap(GameObject.Find("bust_4"));
+		Scenes.Tap(joker);
+		Host.Run(2);
+		Assert.Equal("col6", joker.tag);
+		Assert.Equal("joker", joker.GetComponent<SpriteRenderer>().sprite.name);
+		Play.Clean();
+	}
+
+	[Fact]
+	public void Pause_stops_the_round_and_continue_resumes_it()
+	{
+		ray game = Playing(5, 5);
+		Scenes.Tap(GameObject.Find("pause"));
+		Host.Frame();
+		Assert.Equal(0f, Time.timeScale);
+		Assert.True(game.paused);
+		Assert.NotNull(GameObject.Find("menu_pop_2"));
+		Scenes.Tap(GameObject.Find("continue"));
+		Host.Frame();
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(game.paused);
+		Assert.Null(GameObject.Find("menu_pop_2"));
+		Play.Clean();
+	}
+
+	[Fact]
+	public void Replay_restarts_the_round_and_back_leaves_for_the_menu()
+	{
+		ray game = Playing(4, 5);
+		Move();
+		Assert.Equal(1, game.steps);
+		Scenes.Tap(GameObject.Find("pause"));
+		Scenes.Tap(GameObject.Find("replay"));
+		Host.Run(3);
+		Assert.Equal(0, game.steps);
+		Assert.Equal(0f, game.scores);
+		Assert.All(Blocks(), x => Assert.NotNull(x));
+
+		Scenes.Tap(GameObject.Find("back_button"));
+		Host.Run(2);
+		Assert.Equal(0, game.play_lvl);
+		Assert.Null(game.GetComponent<score_challenge>());
+		Play.Clean();
+	}
+
+	[Fact]
+	public void Arcade_refills_without_a_limit_and_ends_when_no_pair_is_left()
+	{
+		ray game = Story(1);
+		Scenes.Tap(GameObject.Find("game1"));
+		Host.Run(1);
+		Scenes.Tap(GameObject.Find("st_game"));
+		Host.Run(0.5f);
+		Assert.Equal("Arcade", game.game_is);
+		Move();
+		Move();
+		Assert.Equal(120f, game.scores);
+		Assert.Null(GameObject.Find("menu_pop_arcade_fin"));
+
+		GameObject[] board = Blocks();
+		for (int i = 0; i < 36; i++) Colour(board[i], (i / 6 + i % 6) % 2 == 0 ? "col1" : "col2");
+		Drag(board[0]);
+		Host.Run(1);
+		Assert.NotNull(GameObject.Find("menu_pop_arcade_fin"));
+		Assert.Equal(120f, PlayerPrefs.GetFloat("Arcade_score"));
+		Assert.Equal(120, GooglePlayGames.PlayGamesPlatform.Instance.Scores.Single().Value);
 		Play.Clean();
 	}
 }
