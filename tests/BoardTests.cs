@@ -5,11 +5,12 @@ using Xunit;
 public class BoardTests
 {
 	static readonly string[] StoryObjects = Enumerable.Range(0, 10).SelectMany(d => new[] { "xx" + d, "xll" + d })
-		.Concat(new[] { "level_4", "level_5", "lives_block", "vetki_niz", "vetki_verh", "vetki_mid", "Forest2", "bar",
+		.Concat(Enumerable.Range(0, 51).Select(n => "level_" + n))
+		.Concat(new[] { "lives_block", "vetki_niz", "vetki_verh", "vetki_mid", "Forest2", "bar",
 			"a1", "a2", "a3", "a4", "a5", "a6", "a01", "a02", "a03", "st_l_1", "st_l_2", "st_l_h1", "st_l_dots", "st_game", "st_game2",
 			"start_time", "start_steps", "start_arcade", "bar_blue", "bar_yellow", "brogressbar", "progressbar_back",
 			"progressbar_stroke", "star_anim", "die_simbol", "map", "restart_r", "sss1", "sss2", "sss3", "nextlvl", "achieves_pop3",
-			"rating_1", "back_button_fin", "gratz", "win_e", "fr_block", "fin_butt", "fri_pic_1", "fri_txt_1", "level_10",
+			"rating_1", "back_button_fin", "gratz", "win_e", "fr_block", "fin_butt", "fri_pic_1", "fri_txt_1",
 			"joker", "replay", "continue", "menu_pop_", "fox_fin", "gz_bro", "new_record", "vidra_off", "vydra_fin" })
 		.Concat(Enumerable.Range(1, 7).Select(d => "score_fin_" + d))
 		.Concat(Enumerable.Range(0, 10).Select(d => "step_" + d)).ToArray();
@@ -278,6 +279,33 @@ public class BoardTests
 		Assert.NotNull(GameObject.Find("menu_pop_arcade_fin"));
 		Assert.Equal(120f, PlayerPrefs.GetFloat("Arcade_score"));
 		Assert.Equal(120, GooglePlayGames.PlayGamesPlatform.Instance.Scores.Single().Value);
+		Play.Clean();
+	}
+
+	[Fact]
+	public void Restart_plays_the_round_again_and_map_shows_the_levels()
+	{
+		ray game = Playing(4, 5);
+		game.steps = 18;
+		Move();
+		Host.Run(6);
+		Scenes.Tap(GameObject.Find("restart_r"));
+		Host.Run(2);
+		Scenes.Tap(GameObject.Find("st_game"));
+		Host.Run(0.5f);
+		Assert.Equal(0, game.steps);
+		Assert.NotNull(game.GetComponent<score_challenge>());
+		Assert.Null(GameObject.Find("menu_pop_fin"));
+
+		game.steps = 18;
+		Move();
+		Host.Run(6);
+		Scenes.Tap(GameObject.Find("map"));
+		Host.Run(2);
+		Assert.NotNull(GameObject.Find("level_map_pref(Clone)"));
+		Assert.Equal("round2", SpriteOf("level_4").name);
+		Assert.Equal("round2", SpriteOf("level_5").name);
+		Assert.Equal("level_6", SpriteOf("level_6").name);
 		Play.Clean();
 	}
 }
