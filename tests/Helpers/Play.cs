@@ -16,6 +16,6 @@ public static class Play
 
 	public static void Clean()
 	{
-		Assert.True(Host.Exceptions.Count == 0, string.Join("\n", Host.Exceptions.Select(e => e.ToString())));
+		Assert.True(Host.Exceptions.Count == 0, string.Join("\n", Host.Log.Where(l => l.StartsWith("Exception"))));
 	}
 }

@@ -8,12 +8,16 @@ public static class Scenes
 {
 	static int placed;
 
+	// The next free x on a line of objects, two units apart.
+	public static float Spread() { return -100 + 2 * placed++; }
+
 	// A scene object with a sprite and a box collider, each at its own place off the board.
 	public static GameObject Obj(string name, Vector3? at = null)
 	{
 		var g = new GameObject(name);
 		g.AddComponent<SpriteRenderer>().sprite = new Sprite { name = name };
 		g.AddComponent<BoxCollider>();
+		g.AddComponent<BoxCollider2D>();
 		g.transform.position = at ?? new Vector3(50 + 2 * placed++, 50, 0);
 		return g;
 	}
@@ -26,11 +30,12 @@ public static class Scenes
 		return p;
 	}
 
-	public static void Camera()
+	public static GameObject Camera(string name = "Main Camera")
 	{
-		var cam = new GameObject("Main Camera") { tag = "MainCamera" };
+		var cam = new GameObject(name) { tag = "MainCamera" };
 		cam.AddComponent<Camera>();
 		cam.transform.position = new Vector3(4, -4, -10);
+		return cam;
 	}
 
 	// Inspector fields left empty get what the scene would hand them: the scene object of that
@@ -44,6 +49,7 @@ public static class Scenes
 			if (t == typeof(GameObject)) f.SetValue(script, GameObject.Find(f.Name) ?? Prefab(f.Name));
 			else if (t == typeof(Transform)) f.SetValue(script, (GameObject.Find(f.Name) ?? Prefab(f.Name)).transform);
 			else if (t == typeof(Sprite) || t == typeof(AudioClip)) { var a = (UnityEngine.Object)Activator.CreateInstance(t); a.name = f.Name; f.SetValue(script, a); }
+			else if (t == typeof(Material)) f.SetValue(script, new Material { name = f.Name });
 			else if (t == typeof(GUIText)) f.SetValue(script, new GameObject(f.Name).AddComponent<GUIText>());
 		}
 		return script;
