@@ -141,8 +141,10 @@ public class BoardTests
 		ray game = Playing(4, 4);
 		game.steps = 18;
 		game.scores = 2200;
+		int ads = AdmobVNTIS_Interstitial.Shown;
 		Move();
 		Host.Run(5);
+		Assert.Equal(ads + 1, AdmobVNTIS_Interstitial.Shown);
 		// A win is kept under the next level's keys, where the map's tile for this level reads it.
 		Assert.Equal(2260f, PlayerPrefs.GetFloat("score_level_5"));
 		Assert.Equal(2, PlayerPrefs.GetInt("star_lvl_5"));
@@ -224,8 +226,10 @@ public class BoardTests
 	[Fact]
 	public void Pause_stops_the_round_and_continue_resumes_it()
 	{
-		ray game = Playing(5, 5);
+		ray game = Playing(5, 12);
+		int ads = AdmobVNTIS_Interstitial.Shown;
 		Scenes.Tap(GameObject.Find("pause"));
+		Assert.Equal(ads + 1, AdmobVNTIS_Interstitial.Shown);
 		Host.Frame();
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(game.paused);

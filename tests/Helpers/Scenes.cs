@@ -85,3 +85,36 @@ public static class Scenes
 		Host.Frame();
 	}
 }
+
+// The newer version's scenes: the menu with its map (menu_ray) and the finish screen (new_finish).
+public static class NewScenes
+{
+	static readonly string[] MenuObjects = new[] { "add_heart", "back_button", "lv_num", "min1", "min2", "sec1", "sec2", "tochki",
+		"tuner_1", "tuner_2", "orb_tuner_1", "orb_tuner_2", "vol_up", "vol_down", "vol_orb_1", "vol_orb_2", "arcade", "story",
+		"lives_block", "soc_arr", "soc_bg", "soc_fb", "soc_sh", "soc_tw", "text_add", "volume", "game1", "game2", "shop_b", "options" }
+		.Concat(Enumerable.Range(0, 10).Select(d => "t" + d)).Concat(Enumerable.Range(1, 5).Select(d => "lives" + d)).ToArray();
+
+	public static menu_ray Menu(params string[] more)
+	{
+		Host.Reset();
+		Scenes.Camera();
+		foreach (string name in MenuObjects.Concat(more)) Scenes.Obj(name);
+		var game = new GameObject("menu");
+		game.AddComponent<AudioSource>();
+		return Scenes.Fill(game.AddComponent<menu_ray>());
+	}
+
+	static readonly string[] FinishObjects = new[] { "blocker", "congratulations", "next_level", "replay", "try_again", "to_map",
+		"share-soc", "sss1", "sss2", "sss3", "score_plashka_fin", "back_button_fin", "map", "close_fr_save" }
+		.Concat(Enumerable.Range(0, 10).Select(d => "s" + d)).Concat(Enumerable.Range(1, 7).Select(d => "score_fin_" + d)).ToArray();
+
+	public static new_finish Finish(params string[] more)
+	{
+		Host.Reset();
+		Scenes.Camera();
+		foreach (string name in FinishObjects.Concat(more)) Scenes.Obj(name);
+		var game = new GameObject("finish");
+		game.AddComponent<AudioSource>();
+		return Scenes.Fill(game.AddComponent<new_finish>());
+	}
+}
