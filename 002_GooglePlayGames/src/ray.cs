@@ -906,7 +906,7 @@ public class ray : MonoBehaviour
 			
 			if(hit.collider.name == "user_new")
 			{
-				Test_Parse.press_button_1 = true;
+				GetComponent<connection_Prase>().press_button_1 = true;
 			}
 			
 			if(hit.collider.name == "user_old")

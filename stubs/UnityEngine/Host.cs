@@ -162,7 +162,7 @@ namespace UnityEngine
 		internal static void Write(string kind, object message)
 		{
 			string line = kind + ": " + message;
-			Log.Add(line);
+			lock (Log) Log.Add(line);
 			if (Echo) Console.WriteLine(line);
 		}
 

@@ -71,6 +71,8 @@ public static class Scenes
 		Host.Reset();
 		Camera();
 		foreach (string name in BoardObjects.Concat(more)) Obj(name);
+		// The backdrop behind everything, so that a tap always lands on something.
+		Obj("background", new Vector3(0, 0, 50)).transform.localScale = new Vector3(1000, 1000, 1);
 		var game = new GameObject("game");
 		game.AddComponent<AudioSource>();
 		return Fill(game.AddComponent<ray>());
