@@ -312,4 +312,32 @@ public class BoardTests
 		Assert.Equal("level_6", SpriteOf("level_6").name);
 		Play.Clean();
 	}
+
+	[Fact]
+	public void First_level_hints_follow_the_steps_and_hand_over_to_the_clock()
+	{
+		ray game = Story(1);
+		Scenes.Tap(GameObject.Find("level_1"));
+		Host.Run(1);
+		GameObject hint = Scenes.Obj("ttr");
+		game.gameObject.AddComponent<new_tut>();
+		Host.Frame();
+		Assert.Equal("tutor/tutor_4_back", hint.GetComponent<SpriteRenderer>().sprite.name);
+		Assert.All(new[] { Block(1.7f, -5.1f), Block(3.4f, -5.1f), Block(5.1f, -5.1f), Block(6.8f, -5.1f) }, b => Assert.Equal("col1", b.tag));
+
+		game.steps = 1;
+		Host.Run(1.3f);
+		Assert.Equal("tutor/tutor_3_back", hint.GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal("col2", Block(3.4f, 0).tag);
+		game.steps = 2;
+		Host.Run(1.3f);
+		Assert.Equal("tutor/tutor_6_back", hint.GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Null(game.GetComponent<time_attack>());
+		game.steps = 3;
+		Host.Run(2);
+		Assert.NotNull(game.GetComponent<time_attack>());
+		Assert.Null(game.GetComponent<new_tut>());
+		Assert.True(hint == null);
+		Play.Clean();
+	}
 }

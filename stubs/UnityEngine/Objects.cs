@@ -98,6 +98,9 @@ namespace UnityEngine
 			foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
 				if (GetComponent(req.m_Type0) == null) AddComponent(req.m_Type0);
 			Component c = (Component)Activator.CreateInstance(type, true);
+			// The engine's serializer leaves no public string field null: it starts empty.
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+				if (f.FieldType == typeof(string) && f.GetValue(c) == null) f.SetValue(c, "");
 			c.gameObject = this;
 			components.Add(c);
 			if (inScene) Host.Awaken(c);
