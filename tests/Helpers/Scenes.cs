@@ -81,9 +81,10 @@ public static class Scenes
 	// A tap: pressed on the object for a frame, then released.
 	public static void Tap(GameObject target)
 	{
-		Host.PointAt(target.transform.position, true);
+		Vector3 screen = UnityEngine.Camera.main.WorldToScreenPoint(target.transform.position);
+		Host.Pointer(screen, true);
 		Host.Frame();
-		Host.PointAt(target.transform.position, false);
+		Host.Pointer(screen, false);
 		Host.Frame();
 	}
 }
@@ -96,12 +97,13 @@ public static class NewScenes
 		"lives_block", "soc_arr", "soc_bg", "soc_fb", "soc_sh", "soc_tw", "text_add", "volume", "game1", "game2", "shop_b", "options" }
 		.Concat(Enumerable.Range(0, 10).Select(d => "t" + d)).Concat(Enumerable.Range(1, 5).Select(d => "lives" + d)).ToArray();
 
+	// menu_ray sits on the camera, which slides to the map and back.
 	public static menu_ray Menu(params string[] more)
 	{
 		Host.Reset();
-		Scenes.Camera();
+		GameObject game = Scenes.Camera();
+		game.transform.position = new Vector3(4.25f, 0, -10);
 		foreach (string name in MenuObjects.Concat(more)) Scenes.Obj(name);
-		var game = new GameObject("menu");
 		game.AddComponent<AudioSource>();
 		return Scenes.Fill(game.AddComponent<menu_ray>());
 	}
