@@ -109,7 +109,7 @@ public static class NewScenes
 	}
 
 	static readonly string[] FinishObjects = new[] { "blocker", "congratulations", "next_level", "replay", "try_again", "to_map",
-		"share-soc", "sss1", "sss2", "sss3", "score_plashka_fin", "back_button_fin", "map", "close_fr_save" }
+		"share-soc", "sss1", "sss2", "sss3", "score_plashka_fin", "back_button_fin", "map", "close_fr_save", "menu_pop_fin" }
 		.Concat(Enumerable.Range(0, 10).Select(d => "s" + d)).Concat(Enumerable.Range(1, 7).Select(d => "score_fin_" + d)).ToArray();
 
 	public static new_finish Finish(params string[] more)
