@@ -10,6 +10,7 @@ public class MenuTests
 
 	static menu_ray Menu(params string[] more)
 	{
+		lvl_param.on_map = 0;
 		menu_ray menu = NewScenes.Menu(Settings.Concat(more).ToArray());
 		foreach (Transform popup in new[] { menu.menu_pop, menu.menu_pop_volume, menu.faq, menu.friends }) popup.gameObject.AddComponent<menu_pop>();
 		menu.faq.name = "faq2";
@@ -68,7 +69,7 @@ public class MenuTests
 	[Fact]
 	public void Lives_come_back_with_hearts_and_a_big_pack_gives_five()
 	{
-		Host.Reset();
+		lvl_param.on_map = 0;
 		DateTime refill = DateTime.Now.AddMinutes(15);
 		menu_ray menu = NewScenes.Menu();
 		PlayerPrefs.SetString("live_h", refill.ToString());

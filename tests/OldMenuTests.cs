@@ -6,7 +6,7 @@ public class OldMenuTests
 {
 	static readonly string[] MenuObjects = { "tuner_1", "tuner_2", "orb_tuner_1", "orb_tuner_2", "vol_up", "vol_down", "vol_orb_1", "vol_orb_2", "vol_x",
 		"social_facebook", "social_facebook_on", "social_vk", "social_OK", "menu_pop_", "faq_button", "x_button", "friends_off",
-		"vetki_niz", "vetki_verh", "vetki_mid", "Forest2", "bar", "lives_block" };
+		"vetki_niz", "vetki_verh", "vetki_mid", "Forest2", "bar", "lives_block", "progressbar_stroke", "progressbar_back" };
 
 	static ray Menu(params string[] more)
 	{
@@ -101,6 +101,53 @@ public class OldMenuTests
 		Host.Frame();
 		Host.Frame();
 		Assert.Null(GameObject.Find("friends"));
+		Play.Clean();
+	}
+
+	[Fact]
+	public void Menu_comes_in_branches_tilt_and_the_map_opens_scrolls_and_closes()
+	{
+		ray game = Menu(Enumerable.Range(0, 51).Select(n => "level_" + n).ToArray());
+		PlayerPrefs.SetInt("star_lvl_4", 3);
+		game.lvl1 = 15;
+		GameObject map = game.level_map_pref.gameObject;
+		map.AddComponent<clone_killer>();
+		map.AddComponent<level_map>();
+		GameObject.Find("Forest2").AddComponent<acs_y>();
+		game.gameObject.AddComponent<menu_up>();
+		Host.Tilt(new Vector3(0, 0.8f, 0));
+		Host.Run(3);
+		Assert.Equal(1f, GameObject.Find("options").transform.localScale.x, 1);
+		Assert.Equal(4.9f, GameObject.Find("vetki_verh").transform.position.y, 1);
+		Assert.Equal(-2.3f, GameObject.Find("title1_in_game").transform.position.y, 1);
+
+		Tap("game2");
+		Host.Run(2);
+		GameObject back = GameObject.Find("back_blue");
+		Assert.NotNull(back);
+		Assert.Equal(3, GameObject.Find("level_3").transform.childCount);
+		Assert.Equal("round2", SpriteName("level_15"));
+		Assert.Equal("level_16", SpriteName("level_16"));
+		Assert.Equal(-12f, level_map.xn);
+		Host.Run(1);
+		Assert.True(GameObject.Find("title1_in_game").transform.position.y < -10);
+
+		Host.Pointer(new Vector3(100, 100, 0), true);
+		Host.Frame();
+		Host.Pointer(new Vector3(100, 100 - 30 * 40, 0), true);
+		Host.Frame();
+		Host.Pointer(new Vector3(100, 100 - 30 * 40, 0), false);
+		Host.Frame();
+		Assert.Equal(-40f, level_map.xn);
+		Host.Run(3);
+		Assert.Equal(-40f, back.transform.position.y, 0);
+
+		Tap("back_button");
+		Host.Run(3);
+		Play.Clean();
+		Assert.Equal(0, game.play_lvl);
+		Assert.True(back == null);
+		Assert.Equal(1f, GameObject.Find("options").transform.localScale.x, 1);
 		Play.Clean();
 	}
 }

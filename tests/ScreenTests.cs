@@ -87,6 +87,7 @@ public class ScreenTests
 	[Fact]
 	public void The_menu_shows_the_small_banner_and_the_finish_screen_its_interstitial()
 	{
+		lvl_param.on_map = 0;
 		NewScenes.Menu();
 		MoPub.Calls.Clear();
 		Host.Frame();
