@@ -15,20 +15,11 @@ public class FacebookTests
 		return all;
 	}
 
-	static void ClickButton(string text)
-	{
-		Rect r = Host.Buttons.First(b => b.Key == text).Value;
-		Host.Pointer(new Vector3(r.x + 5, Screen.height - r.y - 5, 0), true);
-		Host.Frame();
-		Host.Pointer(new Vector3(r.x + 5, Screen.height - r.y - 5, 0), false);
-		Host.Frame();
-	}
-
 	[Fact]
 	public void Fb_button_logs_in_and_shows_the_name_and_picture()
 	{
 		connection_all all = LoginScene();
-		ClickButton("FB");
+		Scenes.ClickGui("FB");
 		Host.Frames(2);
 		network net = all.GetComponent<network>();
 		Assert.NotNull(net);

@@ -40,6 +40,7 @@ public class ParseTests
 		PlayerPrefs.SetString("player_name", "Masha");
 		PlayerPrefs.SetInt("player_level", 4);
 		Host.Run(2);
+		Play.Until(() => PlayerPrefs.GetString("key") != "" && GameObject.Find("loading") == null);
 		Assert.Equal(1, ParseServer.AppOpens);
 		Assert.NotNull(GameObject.Find("Forest2").GetComponent<acs_y>());
 		Assert.NotNull(cloud.GetComponent<menu_up>());
@@ -119,20 +120,11 @@ public class ParseTests
 		return all;
 	}
 
-	static void Click(string text)
-	{
-		Rect r = Host.Buttons.First(b => b.Key == text).Value;
-		Host.Pointer(new Vector3(r.x + 5, Screen.height - r.y - 5, 0), true);
-		Host.Frame();
-		Host.Pointer(new Vector3(r.x + 5, Screen.height - r.y - 5, 0), false);
-		Host.Frame();
-	}
-
 	[Fact]
 	public void Parse_button_connects_and_a_new_player_names_the_record()
 	{
 		connection_all all = Older();
-		Click("Parse");
+		Scenes.ClickGui("Parse");
 		var older = all.GetComponent<connection_Prase>();
 		Assert.NotNull(older);
 		Host.Run(6);
@@ -156,7 +148,7 @@ public class ParseTests
 		for (int i = 1; i <= 6; i++) SaveRecord("p" + i, 1, i * 100);
 		string key = SaveRecord("Me", 1, 50);
 		PlayerPrefs.SetString("key", key);
-		Click("Parse");
+		Scenes.ClickGui("Parse");
 		var older = all.GetComponent<connection_Prase>();
 		Play.Until(() => all.ps_ok);
 		Host.Frame();
@@ -164,7 +156,7 @@ public class ParseTests
 		Scenes.Fill(older);
 		// At x 15 the list is shown and asked for again; shown again, it holds that answer.
 		all.transform.position = new Vector3(15, 0, 0);
-		Host.Run(1);
+		for (int i = 0; i < 60; i++) { Host.Frame(); System.Threading.Thread.Sleep(5); }
 		all.transform.position = Vector3.zero;
 		Host.Frame();
 		Assert.Equal("", older.t1.text);

@@ -43,11 +43,7 @@ public class ScreenTests
 		Assert.Equal("700", Host.Labels[50]);
 		Assert.Equal("1205", Host.Labels[51]);
 
-		Rect back = Host.Buttons.Single(b => b.Key == "Back").Value;
-		Host.Pointer(new Vector3(back.x + 5, Screen.height - back.y - 5, 0), true);
-		Host.Frame();
-		Host.Pointer(new Vector3(back.x + 5, Screen.height - back.y - 5, 0), false);
-		Host.Frame();
+		Scenes.ClickGui("Back");
 		Assert.Equal(new[] { "mach3" }, Host.Levels);
 		Play.Clean();
 	}

@@ -78,6 +78,17 @@ public static class Scenes
 		return Fill(game.AddComponent<ray>());
 	}
 
+	// A click on the GUI button of that text drawn in the last frame.
+	public static void ClickGui(string text)
+	{
+		Rect r = Host.Buttons.First(b => b.Key == text).Value;
+		var point = new Vector3(r.x + 5, Screen.height - r.y - 5, 0);
+		Host.Pointer(point, true);
+		Host.Frame();
+		Host.Pointer(point, false);
+		Host.Frame();
+	}
+
 	// A tap: pressed on the object for a frame, then released.
 	public static void Tap(GameObject target)
 	{
