@@ -46,14 +46,11 @@ namespace GooglePlayGames
 		}
 
 		public void ShowAchievementsUI() { Shown.Add("achievements"); Debug.Log("Play Games: achievements"); }
-		public void ShowLeaderboardUI() { Shown.Add("leaderboards"); Debug.Log("Play Games: leaderboards"); }
 		public void ShowLeaderboardUI(string lbId) { Shown.Add("leaderboard " + lbId); Debug.Log("Play Games: leaderboard " + lbId); }
 
 		class LocalUser : ILocalUser
 		{
 			public bool authenticated { get; private set; }
-			public string userName { get { return authenticated ? "player" : ""; } }
-			public string id { get { return authenticated ? "1" : "0"; } }
 			public void Authenticate(Action<bool> callback)
 			{
 				if (SignInFailures > 0) SignInFailures--;

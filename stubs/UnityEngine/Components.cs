@@ -24,7 +24,6 @@ namespace UnityEngine
 		public bool enabled = true;
 		public Material material = new Material();
 		public string sortingLayerName = "Default";
-		public int sortingOrder;
 	}
 
 	public class SpriteRenderer : Renderer
@@ -54,8 +53,8 @@ namespace UnityEngine
 			name = "";
 			pixels = new Color[width * height];
 		}
-		public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
-		public void SetPixel(int x, int y, Color c) { pixels[y * width + x] = c; }
+		Color GetPixel(int x, int y) { return pixels[y * width + x]; }
+		void SetPixel(int x, int y, Color c) { pixels[y * width + x] = c; }
 		// Nothing is drawn here, so the screen that is read holds the clear colour, black.
 		public void ReadPixels(Rect source, int destX, int destY)
 		{
@@ -138,15 +137,14 @@ namespace UnityEngine
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity;
-		public float mass = 1;
-		public float gravityScale = 1;
+		// A body of unit mass under the engine's default gravity.
 		public void AddForce(Vector2 force)
 		{
-			velocity = new Vector2(velocity.x + force.x / mass * Time.fixedDeltaTime, velocity.y + force.y / mass * Time.fixedDeltaTime);
+			velocity = new Vector2(velocity.x + force.x * Time.fixedDeltaTime, velocity.y + force.y * Time.fixedDeltaTime);
 		}
 		internal void Simulate(float dt)
 		{
-			velocity = new Vector2(velocity.x, velocity.y - 9.81f * gravityScale * dt);
+			velocity = new Vector2(velocity.x, velocity.y - 9.81f * dt);
 			transform.position = transform.position + new Vector3(velocity.x * dt, velocity.y * dt, 0);
 		}
 	}
@@ -154,7 +152,6 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1;
 		public bool isPlaying { get; private set; }
 		public AudioClip lastOneShot { get; private set; }
 		public void Play() { isPlaying = clip != null; }

@@ -36,7 +36,6 @@ namespace UnityEngine
 		public static int FrameCount { get; private set; }
 		public static float FrameTime = 0.02f;
 		public static bool Echo;
-		public static event Action<string> LevelLoaded;
 
 		// Back to an empty scene, empty prefs and time zero.
 		public static void Reset()
@@ -44,7 +43,6 @@ namespace UnityEngine
 			foreach (var list in new IList[] { scene, destroyQueue, coroutines, levelRequests, Exceptions, Log, Levels, ExternalEvals, OpenedUrls, Labels, Buttons }) list.Clear();
 			PlayerPrefs.store.Clear();
 			Resources.loaded.Clear();
-			LevelLoaded = null;
 			Reachability = NetworkReachability.NotReachable;
 			Vibrations = 0;
 			FrameCount = 0;
@@ -120,11 +118,7 @@ namespace UnityEngine
 			levelRequests.Clear();
 			foreach (GameObject g in scene.ToList())
 				if (!Root(g).keepOnLoad) Remove(g);
-			foreach (var r in requests)
-			{
-				r.Value.isDone = true;
-				if (LevelLoaded != null) LevelLoaded(r.Key);
-			}
+			foreach (var r in requests) r.Value.isDone = true;
 		}
 
 		static GameObject Root(GameObject g)
