@@ -121,6 +121,21 @@ public class BoardTests
 	}
 
 	[Fact]
+	public void A_line_drawn_right_to_left_is_cleared_and_scored()
+	{
+		ray game = Playing(4, 5);
+		GameObject a = Block(3.4f, -8.5f), b = Block(1.7f, -8.5f), c = Block(0, -8.5f);
+		foreach (GameObject x in new[] { a, b, c }) Colour(x, "col1");
+
+		Drag(a, b, c);
+		Host.Run(2);
+		Assert.Equal(1, game.steps);
+		Assert.Equal((2 + 3 * 0.5f) * 30, game.scores);
+		Assert.True(a == null && b == null && c == null);
+		Play.Clean();
+	}
+
+	[Fact]
 	public void A_single_block_let_go_is_restored()
 	{
 		ray game = Playing(4, 5);

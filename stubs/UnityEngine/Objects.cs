@@ -59,7 +59,11 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool inScene;
 		internal bool keepOnLoad;
-		public string tag = "Untagged";
+		// The engine keeps tagged objects in the order their tags were set: a tag set again goes last.
+		static long tagsSet;
+		long tagOrder;
+		string tagName = "Untagged";
+		public string tag { get { return tagName; } set { tagName = value; tagOrder = ++tagsSet; } }
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
@@ -122,11 +126,11 @@ namespace UnityEngine
 		}
 		public static GameObject FindGameObjectWithTag(string tag)
 		{
-			return Host.scene.FirstOrDefault(g => !g.destroyed && g.tag == tag);
+			return FindGameObjectsWithTag(tag).FirstOrDefault();
 		}
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
-			return Host.scene.Where(g => !g.destroyed && g.tag == tag).ToArray();
+			return Host.scene.Where(g => !g.destroyed && g.tag == tag).OrderBy(g => g.tagOrder).ToArray();
 		}
 	}
 
