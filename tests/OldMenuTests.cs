@@ -8,6 +8,8 @@ public class OldMenuTests
 		"social_facebook", "social_facebook_on", "social_vk", "social_OK", "menu_pop_", "faq_button", "x_button", "friends_off",
 		"vetki_niz", "vetki_verh", "vetki_mid", "Forest2", "bar", "lives_block", "progressbar_stroke", "progressbar_back" };
 
+	static readonly string[] Levels = Enumerable.Range(0, 51).Select(n => "level_" + n).ToArray();
+
 	static ray Menu(params string[] more)
 	{
 		ray game = Scenes.Board(MenuObjects.Concat(more).ToArray());
@@ -51,6 +53,25 @@ public class OldMenuTests
 		Host.Frame();
 		Assert.Null(GameObject.Find("menu_pop_volume"));
 		Assert.Equal(1f, Time.timeScale);
+		Play.Clean();
+	}
+
+	[Fact]
+	public void Escape_on_the_sound_popup_closes_it_and_the_map_still_opens()
+	{
+		ray game = Menu(Levels);
+		game.level_map_pref.gameObject.AddComponent<clone_killer>();
+		Host.Run(3);
+		Tap("volume");
+		Assert.NotNull(GameObject.Find("menu_pop_volume"));
+		Host.Key(KeyCode.Escape);
+		Host.Frame();
+		Host.Frame();
+		Assert.Null(GameObject.Find("menu_pop_volume"));
+
+		Tap("game2");
+		Host.Run(1);
+		Assert.NotNull(GameObject.Find("back_blue"));
 		Play.Clean();
 	}
 
@@ -107,7 +128,7 @@ public class OldMenuTests
 	[Fact]
 	public void Menu_comes_in_branches_tilt_and_the_map_opens_scrolls_and_closes()
 	{
-		ray game = Menu(Enumerable.Range(0, 51).Select(n => "level_" + n).ToArray());
+		ray game = Menu(Levels);
 		PlayerPrefs.SetInt("star_lvl_4", 3);
 		game.lvl1 = 15;
 		GameObject map = game.level_map_pref.gameObject;

@@ -347,7 +347,7 @@ public class ray : MonoBehaviour
 			GameObject volume0 = GameObject.Find("menu_pop_volume");
 			if (volume0 != null)
 			{
-				 Destroy(volume0);
+				 close_vol();
 			}
 			
 			GameObject fr0 = GameObject.Find("menu_pop_save_friends");
