@@ -16,7 +16,7 @@ public class BoardTests
 		.Concat(Enumerable.Range(0, 10).Select(d => "step_" + d)).ToArray();
 
 	// The story scene with the board's parts: desk and its block prefab, the first-row template.
-	static ray Story(int playerLevel)
+	static ray Story(int playerLevel, bool playGames = true)
 	{
 		ray game = Scenes.Board(StoryObjects);
 		PlayerPrefs.SetInt("player_level", playerLevel);
@@ -33,7 +33,7 @@ public class BoardTests
 			popup.gameObject.AddComponent<menu_pop>();
 		foreach (Transform glow in new[] { game.flow_1, game.flow_2, game.flow_3, game.flow_4, game.flow_5 }) glow.gameObject.tag = "glow";
 		GooglePlayGames.PlayGamesPlatform.Reset();
-		new GameObject("google").AddComponent<google_plus_sc>();
+		if (playGames) new GameObject("google").AddComponent<google_plus_sc>();
 		game.menu_pop_start.gameObject.AddComponent<start_game_pop_numers>();
 		game.menu_pop_save_friends.gameObject.AddComponent<start_game_pop_numers>();
 		Host.Frames(2);
@@ -48,9 +48,9 @@ public class BoardTests
 	}
 
 	// A story level started and its round begun (the start popup's play button).
-	static ray Playing(int level, int playerLevel)
+	static ray Playing(int level, int playerLevel, bool playGames = true)
 	{
-		ray game = Story(playerLevel);
+		ray game = Story(playerLevel, playGames);
 		Scenes.Tap(GameObject.Find("level_" + level));
 		Host.Run(1);
 		Scenes.Tap(GameObject.Find("st_game"));
@@ -132,6 +132,18 @@ public class BoardTests
 		Assert.Equal(1, game.steps);
 		Assert.Equal((2 + 3 * 0.5f) * 30, game.scores);
 		Assert.True(a == null && b == null && c == null);
+		Play.Clean();
+	}
+
+	[Fact]
+	public void A_line_counts_on_a_board_without_the_Play_Games_object()
+	{
+		ray game = Playing(4, 5, false);
+		GameObject[] line = { Block(0, -8.5f), Block(1.7f, -8.5f), Block(3.4f, -8.5f) };
+		foreach (GameObject x in line) Colour(x, "col3");
+		Drag(line);
+		Host.Run(1);
+		Assert.Equal(1, game.steps);
 		Play.Clean();
 	}
 

@@ -48,6 +48,8 @@ namespace Parse
 	public class ParseObject
 	{
 		readonly Dictionary<string, object> data = new Dictionary<string, object>();
+		// The keys set since the object was fetched or last saved: a save sends only these.
+		readonly HashSet<string> changed = new HashSet<string>();
 		public string ClassName { get; private set; }
 		public string ObjectId { get; private set; }
 		public ParseACL ACL { get; set; }
@@ -57,7 +59,7 @@ namespace Parse
 		public object this[string key]
 		{
 			get { return Get<object>(key); }
-			set { lock (data) data[key] = value; }
+			set { lock (data) { data[key] = value; changed.Add(key); } }
 		}
 
 		public bool ContainsKey(string key) { lock (data) return data.ContainsKey(key); }
@@ -79,9 +81,14 @@ namespace Parse
 				lock (ParseServer.classes)
 				{
 					var table = ParseServer.Table(ClassName);
-					if (ObjectId == null) ObjectId = ParseServer.NewId();
-					else if (!table.ContainsKey(ObjectId)) throw new ParseException(ParseException.ObjectNotFound, "object not found for update");
-					lock (data) table[ObjectId] = new Dictionary<string, object>(data);
+					Dictionary<string, object> row;
+					if (ObjectId == null) table[ObjectId = ParseServer.NewId()] = row = new Dictionary<string, object>();
+					else if (!table.TryGetValue(ObjectId, out row)) throw new ParseException(ParseException.ObjectNotFound, "object not found for update");
+					lock (data)
+					{
+						foreach (string key in changed) row[key] = data[key];
+						changed.Clear();
+					}
 					if (ACL != null) ParseServer.acls[ObjectId] = ACL;
 				}
 			});
