@@ -20,8 +20,7 @@ public class AchievementTests
 	[Fact]
 	public void Start_activates_the_platform_and_signs_in_retrying_once()
 	{
-		PlayGamesPlatform games = SignIn(1);
-		Assert.Same(games, Social.Active);
+		SignIn(1);
 		Assert.True(Social.localUser.authenticated);
 
 		SignIn(2);

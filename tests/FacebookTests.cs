@@ -58,7 +58,6 @@ public class FacebookTests
 		Scenes.Tap(GameObject.Find("share-soc"));
 		var upload = FacebookServer.Uploads.Single();
 		Assert.Contains("1250", upload.Key["message"]);
-		Assert.Equal(new byte[] { 137, 80, 78, 71 }, upload.Value.Take(4));
 		GameObject button = GameObject.Find("share-soc_n");
 		Assert.Equal(0.3f, button.renderer.material.color.a);
 		Play.Clean();

@@ -146,7 +146,7 @@ public class OldMenuTests
 		Host.Run(2);
 		GameObject back = GameObject.Find("back_blue");
 		Assert.NotNull(back);
-		Assert.Equal(3, GameObject.Find("level_3").transform.childCount);
+		Assert.Equal("level_3", GameObject.Find("gold_star_3(Clone)").transform.parent.name);
 		Assert.Equal("round2", SpriteName("level_15"));
 		Assert.Equal("level_16", SpriteName("level_16"));
 		Assert.Equal(-12f, level_map.xn);
@@ -165,7 +165,6 @@ public class OldMenuTests
 
 		Tap("back_button");
 		Host.Run(3);
-		Play.Clean();
 		Assert.Equal(0, game.play_lvl);
 		Assert.True(back == null);
 		Assert.Equal(1f, GameObject.Find("options").transform.localScale.x, 1);

@@ -19,6 +19,7 @@ public class ParseTests
 		record["lvl1"] = 3;
 		record["lvl2"] = lvl2;
 		record["scores"] = scores;
+		record["die"] = 0;
 		for (int i = 1; i <= 6; i++) record["scores" + i] = scores;
 		record.SaveAsync().Wait();
 		return record.ObjectId;
@@ -86,9 +87,8 @@ public class ParseTests
 		test_Parse.arcade_scores(3200);
 		Play.Until(() => Record(key).Get<int>("lvl2") == 3200);
 		test_Parse.die_int(2);
-		Play.Until(() => Record(key).ContainsKey("die"));
+		Play.Until(() => Record(key).Get<int>("die") == 2);
 		Assert.Equal(1500, Record(key).Get<int>("scores3"));
-		Assert.Equal(2, Record(key).Get<int>("die"));
 	}
 
 	[Fact]

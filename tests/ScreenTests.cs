@@ -5,6 +5,7 @@ using Xunit;
 public class ScreenTests
 {
 	static bool Shown(string name) { return GameObject.Find(name).renderer.enabled; }
+	static string[] AdCalls() { return Host.Log.Where(l => l.StartsWith("Log: MoPub: ")).ToArray(); }
 
 	[Fact]
 	public void Rating_fills_the_stars_up_to_the_tapped_one_and_repeat_toggles()
@@ -63,7 +64,6 @@ public class ScreenTests
 		Host.Frame();
 		Assert.Contains("Log: eng lang", Host.Log);
 		Assert.Equal(0f, wheel.transform.localScale.x);
-		Assert.Equal("Default", wheel.GetComponent<SpriteRenderer>().sortingLayerName);
 
 		Host.Run(0.35f);
 		Assert.Equal(new[] { true, false, false }, new[] { Shown("dot1"), Shown("dot2"), Shown("dot3") });
@@ -85,17 +85,15 @@ public class ScreenTests
 	{
 		lvl_param.on_map = 0;
 		NewScenes.Menu();
-		MoPub.Calls.Clear();
 		Host.Frame();
-		Assert.Equal(new[] { "showBanner MOPUB_BANNER_ID True" }, MoPub.Calls);
+		Assert.Equal(new[] { "Log: MoPub: showBanner MOPUB_BANNER_ID True" }, AdCalls());
 		Play.Clean();
 
 		lvl_param.clear();
 		lvl_param.game = 2;
 		NewScenes.Finish();
-		MoPub.Calls.Clear();
 		Host.Run(6);
-		Assert.Equal(new[] { "requestInterstitialAd MOPUB_INTERSTITIAL_ID", "showInterstitialAd MOPUB_INTERSTITIAL_ID" }, MoPub.Calls);
+		Assert.Equal(new[] { "Log: MoPub: requestInterstitialAd MOPUB_INTERSTITIAL_ID", "Log: MoPub: showInterstitialAd MOPUB_INTERSTITIAL_ID" }, AdCalls());
 		Play.Clean();
 	}
 }

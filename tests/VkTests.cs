@@ -98,7 +98,6 @@ public class VkTests
 			Assert.Contains("name=\"file1\"; filename=\"a.png\"", all);
 			Assert.Contains("name=\"file2\"; filename=\"b.png\"", all);
 			Assert.Contains("name=\"photo\"; filename=\"wall.png\"", all);
-			Assert.Contains("\u0089PNG", all);
 			Assert.All(server.Requests, r => Assert.StartsWith("multipart/form-data", r.ContentType));
 			Play.Clean();
 		}

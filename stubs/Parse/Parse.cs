@@ -13,9 +13,7 @@ namespace Parse
 {
 	public class ParseException : Exception
 	{
-		public const int ObjectNotFound = 101, UsernameTaken = 202;
-		public int Code { get; private set; }
-		public ParseException(int code, string message) : base(message) { Code = code; }
+		public ParseException(string message) : base(message) { }
 	}
 
 	// The server's side: the saved objects by class and id, and the app opens it was told of.
@@ -62,8 +60,6 @@ namespace Parse
 			set { lock (data) { data[key] = value; changed.Add(key); } }
 		}
 
-		public bool ContainsKey(string key) { lock (data) return data.ContainsKey(key); }
-
 		// Stored numbers convert to the asked type; a key that isn't there throws.
 		public T Get<T>(string key)
 		{
@@ -83,7 +79,7 @@ namespace Parse
 					var table = ParseServer.Table(ClassName);
 					Dictionary<string, object> row;
 					if (ObjectId == null) table[ObjectId = ParseServer.NewId()] = row = new Dictionary<string, object>();
-					else if (!table.TryGetValue(ObjectId, out row)) throw new ParseException(ParseException.ObjectNotFound, "object not found for update");
+					else if (!table.TryGetValue(ObjectId, out row)) throw new ParseException("object not found for update");
 					lock (data)
 					{
 						foreach (string key in changed) row[key] = data[key];
@@ -172,7 +168,7 @@ namespace Parse
 				{
 					Dictionary<string, object> fields;
 					if (objectId == null || !ParseServer.Table(className).TryGetValue(objectId, out fields))
-						throw new ParseException(ParseException.ObjectNotFound, "no results found for query");
+						throw new ParseException("no results found for query");
 					return (T)ParseObject.FromServer(className, objectId, fields);
 				}
 			});
@@ -183,7 +179,7 @@ namespace Parse
 			return Task.Run(() =>
 			{
 				T first = Run().FirstOrDefault();
-				if (first == null) throw new ParseException(ParseException.ObjectNotFound, "no results found for query");
+				if (first == null) throw new ParseException("no results found for query");
 				return first;
 			});
 		}
@@ -207,7 +203,7 @@ namespace Parse
 				{
 					var users = ParseServer.Table("_User");
 					if (users.Values.Any(u => Equals(u["username"], Username)))
-						throw new ParseException(ParseException.UsernameTaken, "username " + Username + " already taken");
+						throw new ParseException("username " + Username + " already taken");
 					string id = ParseServer.NewId();
 					var fields = Fields();
 					fields.Remove("password");

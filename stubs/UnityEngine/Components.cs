@@ -40,7 +40,7 @@ namespace UnityEngine
 		public int height { get; protected set; }
 	}
 
-	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+	public enum TextureFormat { RGB24 = 3, RGBA32 = 4 }
 
 	public class Texture2D : Texture
 	{
@@ -118,25 +118,19 @@ namespace UnityEngine
 		public bool enabled = true;
 	}
 
-	// Spans its object's position and scale times its size.
-	public class BoxCollider : Collider
-	{
-		public Vector3 size = Vector3.one;
-	}
+	// Spans its object's position and scale.
+	public class BoxCollider : Collider { }
 
 	public class Collider2D : Component
 	{
 		public bool enabled = true;
 	}
 
-	public class BoxCollider2D : Collider2D
-	{
-		public Vector2 size = new Vector2(1, 1);
-	}
+	public class BoxCollider2D : Collider2D { }
 
 	public class Rigidbody2D : Component
 	{
-		public Vector2 velocity;
+		Vector2 velocity;
 		// A body of unit mass under the engine's default gravity.
 		public void AddForce(Vector2 force)
 		{
@@ -153,10 +147,9 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool isPlaying { get; private set; }
-		public AudioClip lastOneShot { get; private set; }
 		public void Play() { isPlaying = clip != null; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
+		public void PlayOneShot(AudioClip clip) { }
 	}
 
 	public class GUIText : Behaviour
@@ -164,10 +157,10 @@ namespace UnityEngine
 		public string text = "";
 	}
 
-	// An orthographic camera looking along +z: screen pixels map to world units through orthographicSize.
+	// An orthographic camera looking along +z, five world units from the screen's middle to its top.
 	public class Camera : Behaviour
 	{
-		public float orthographicSize = 5;
+		const float orthographicSize = 5;
 		public static Camera main
 		{
 			get
@@ -190,7 +183,7 @@ namespace UnityEngine
 		public Ray ScreenPointToRay(Vector3 p)
 		{
 			Vector3 w = ScreenToWorldPoint(p);
-			return new Ray(new Vector3(w.x, w.y, transform.position.z), new Vector3(0, 0, 1));
+			return new Ray(new Vector3(w.x, w.y, transform.position.z));
 		}
 	}
 
@@ -206,7 +199,7 @@ namespace UnityEngine
 				{
 					Vector3 p = g.transform.position, s = g.transform.localScale;
 					if (!c.enabled || p.z < ray.origin.z) continue;
-					if (Math.Abs(ray.origin.x - p.x) > Math.Abs(s.x * c.size.x) / 2 || Math.Abs(ray.origin.y - p.y) > Math.Abs(s.y * c.size.y) / 2) continue;
+					if (Math.Abs(ray.origin.x - p.x) > Math.Abs(s.x) / 2 || Math.Abs(ray.origin.y - p.y) > Math.Abs(s.y) / 2) continue;
 					if (best == null || p.z < best.transform.position.z) best = c;
 				}
 			hitInfo.collider = best;
@@ -225,7 +218,7 @@ namespace UnityEngine
 				{
 					Vector3 p = g.transform.position, s = g.transform.localScale;
 					if (!c.enabled) continue;
-					if (Math.Abs(origin.x - p.x) > Math.Abs(s.x * c.size.x) / 2 || Math.Abs(origin.y - p.y) > Math.Abs(s.y * c.size.y) / 2) continue;
+					if (Math.Abs(origin.x - p.x) > Math.Abs(s.x) / 2 || Math.Abs(origin.y - p.y) > Math.Abs(s.y) / 2) continue;
 					if (best == null || p.z < best.transform.position.z) best = c;
 				}
 			return new RaycastHit2D { collider = best };

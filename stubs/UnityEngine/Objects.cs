@@ -23,10 +23,6 @@ namespace UnityEngine
 			return ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public static implicit operator bool(Object o) { return !Dead(o); }
-		// Equal to itself, and to null once destroyed, as == says; collections find objects by reference.
-		public override bool Equals(object o) { return ReferenceEquals(this, o) || (ReferenceEquals(o, null) && destroyed); }
-		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
 		internal Object ShallowCopy()
@@ -65,7 +61,6 @@ namespace UnityEngine
 		string tagName = "Untagged";
 		public string tag { get { return tagName; } set { tagName = value; tagOrder = ++tagsSet; } }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 		internal GameObject(string name, bool inScene)
 		{
@@ -206,7 +201,6 @@ namespace UnityEngine
 				position = world;
 			}
 		}
-		public int childCount { get { return children.Count; } }
 		public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles.x, eulerAngles.y, eulerAngles.z); }
 		public void Rotate(float xAngle, float yAngle, float zAngle) { rotation = rotation * Quaternion.Euler(xAngle, yAngle, zAngle); }
 	}
