@@ -230,6 +230,11 @@ public class connection_Prase : MonoBehaviour
 	{
 		var query = ParseObject.GetQuery("Match3");
 		query.GetAsync(key).ContinueWith(t => {
+			if (t.IsFaulted || t.IsCanceled)
+			{
+				Debug.Log( "!!!  Oh, no!" );
+				return;
+			}
 			Debug.Log("score_for_sent1 = " + score_for_sent1 + " || score_for_sent2 = " + score_for_sent2 + " score_for_sent3 = " + score_for_sent3);
 			gameScore = t.Result;
 
@@ -343,7 +348,7 @@ public class connection_Prase : MonoBehaviour
 				Debug.Log("!!!  log in ");
 				connected = true;
 				Connection_all.ps_ok = true;
-				Connection_all.player_name = player_name;
+				Connection_all.player_name = t.Result.Get<string>("Name");
 				
 				
 
@@ -390,6 +395,11 @@ public class connection_Prase : MonoBehaviour
 				.Limit(5);
 
 		top_query.FindAsync().ContinueWith(u => {
+			if (u.IsFaulted || u.IsCanceled)
+			{
+				Debug.Log( "!!!  Oh, no!" );
+				return;
+			}
 			IEnumerable<ParseObject> top = u.Result;
 
 			k = 0;
@@ -452,6 +462,7 @@ public class connection_Prase : MonoBehaviour
 				{
 					
 					PlayerPrefs.SetString("key", test.ObjectId);
+					key = test.ObjectId;
 					
 					
 					

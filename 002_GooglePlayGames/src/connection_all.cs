@@ -27,11 +27,11 @@ public class connection_all : MonoBehaviour {
 		GUI.Label(new Rect(Screen.width / 2 - 30, 10, 100, 20), player_name);
 		if (!ps_ok && !fb_ok && !vk_ok && !od_ok)
 		{
-			if (GUI.Button(new Rect(Screen.width / 2 - 30, 100, 100, 20), "Parse"))
+			if (GUI.Button(new Rect(Screen.width / 2 - 30, 100, 100, 20), "Parse") && GetComponent<connection_Prase>() == null)
 			{
 				gameObject.AddComponent("connection_Prase");
 			}
-			if (GUI.Button(new Rect(Screen.width / 2 - 30, 130, 100, 20), "FB"))
+			if (GUI.Button(new Rect(Screen.width / 2 - 30, 130, 100, 20), "FB") && GetComponent<network>() == null)
 			{
 				gameObject.AddComponent("network");
 			}

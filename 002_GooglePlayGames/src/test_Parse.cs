@@ -132,7 +132,7 @@ public class test_Parse : MonoBehaviour
 			if (!connected) {
 		Debug.Log ("no name 2 " + key);
 			StartCoroutine (get_score ());
-				connected = true;
+				connected = InternetChecker.connect;
 
 				yield return new WaitForSeconds (.5f);
 			}
@@ -237,6 +237,10 @@ public class test_Parse : MonoBehaviour
 		
 		ParseQuery<ParseObject> query = ParseObject.GetQuery("Match3");
 		query.GetAsync(key).ContinueWith(t => {
+			if (t.IsFaulted || t.IsCanceled) {
+				Debug.Log ("Parse sent none");
+				return;
+			}
 			gameScore = t.Result;
 			gameScore["lvl1"] = Ray.lvl1;
 			gameScore["lvl2"] = Ray.lvl2;
@@ -257,7 +261,10 @@ public class test_Parse : MonoBehaviour
 			ParseQuery<ParseObject> query = ParseObject.GetQuery ("Match3");
 			
 			query.GetAsync (pbl_key).ContinueWith (t => {
-			
+				if (t.IsFaulted || t.IsCanceled) {
+					Debug.Log ("Parse sent none");
+					return;
+				}
 				pbl_gameScore = t.Result;
 				pbl_gameScore ["scores" + (lvl - 1)] = my_score;
 				
@@ -276,7 +283,10 @@ public class test_Parse : MonoBehaviour
 			ParseQuery<ParseObject> query = ParseObject.GetQuery ("Match3");
 			
 			query.GetAsync (pbl_key).ContinueWith (t => {
-				
+				if (t.IsFaulted || t.IsCanceled) {
+					Debug.Log ("Parse sent none");
+					return;
+				}
 				pbl_gameScore = t.Result;
 				pbl_gameScore ["lvl2"] = my_score;
 				
@@ -297,7 +307,10 @@ public class test_Parse : MonoBehaviour
 			ParseQuery<ParseObject> query = ParseObject.GetQuery ("Match3");
 			
 			query.GetAsync (pbl_key).ContinueWith (t => {
-				
+				if (t.IsFaulted || t.IsCanceled) {
+					Debug.Log ("Parse sent none");
+					return;
+				}
 				pbl_gameScore = t.Result;
 				pbl_gameScore ["die"] = die_how;
 				
@@ -391,13 +404,14 @@ public class test_Parse : MonoBehaviour
 
 			ParseQuery<ParseObject> query = ParseObject.GetQuery ("Match3");
 		query.GetAsync (key).ContinueWith (t => {
-			gameScore = t.Result;
 			if (t.IsFaulted || t.IsCanceled) {
 				Debug.Log ("Parse get score none");
+				return;
 			} else {
 				Debug.Log ("Parse get score login in");
 				connected = true;
 					}
+			gameScore = t.Result;
 			
 			player_name = gameScore.Get<string>("Name");
 
@@ -473,11 +487,15 @@ public class test_Parse : MonoBehaviour
 			ParseUser user = new ParseUser()
 			{
 				Username = PlayerPrefs.GetString ("player_name") + "_" + System.DateTime.Now.Hour + ":"+ System.DateTime.Now.Minute,
-				Password = "key",
+				Password = System.Guid.NewGuid ().ToString (),
 				
 			};
 			Task aaa = user.SignUpAsync ();
 			aaa.ContinueWith (z => {
+				if (z.IsFaulted || z.IsCanceled) {
+					Debug.Log ("Parse sign up none");
+					return;
+				}
 
 			Debug.Log ("user.ObjectId = " + ParseUser.CurrentUser.ObjectId);
 
@@ -486,7 +504,10 @@ public class test_Parse : MonoBehaviour
 				ParseQuery<ParseObject> z1 = ParseObject.GetQuery ("Match3");
 				
 				z1.GetAsync (key).ContinueWith (t => {
-					
+					if (t.IsFaulted || t.IsCanceled) {
+						Debug.Log ("Parse sent none");
+						return;
+					}
 					pbl_gameScore = t.Result;
 
 					pbl_gameScore.ACL = new ParseACL (ParseUser.CurrentUser);
