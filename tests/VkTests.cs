@@ -19,7 +19,7 @@ public class VkTests
 		Host.Reset();
 		var communicator = new GameObject("VKGame").AddComponent<VKCommunicator>();
 		communicator.SendMessage("InitSuccess", "");
-		foreach (string p in new[] { "api_url=" + server.Url, "api_id=42", "viewer_id=7", "secret=s3", "sid=abc" })
+		foreach (string p in new[] { "viewer_type=2", "api_url=" + server.Url, "api_id=42", "viewer_id=7", "secret=s3", "sid=abc" })
 			communicator.SendMessage("OnGetParams", p);
 		return communicator.GetComponent<VKRequests>();
 	}
@@ -34,9 +34,7 @@ public class VkTests
 			Assert.Contains("VK.init", Host.ExternalEvals[0]);
 			Assert.Contains("unity.SendMessage('VKGame', 'InitSuccess', '')", Host.ExternalEvals[0]);
 			Assert.Contains("'OnGetParams'", Host.ExternalEvals[1]);
-			// Until all five are in, each answer's handler throws and the engine logs it.
-			Assert.Equal(4, Host.Exceptions.Count);
-			Host.Exceptions.Clear();
+			Play.Clean();
 
 			Application.LoadLevel("next");
 			Host.Frame();
@@ -56,7 +54,6 @@ public class VkTests
 		using (var server = new ApiServer())
 		{
 			VKRequests requests = Connect(server);
-			Host.Exceptions.Clear();
 			string answer = null;
 			requests.SendRequest("users.get", r => answer = r, "uids=1", "fields=photo");
 			Play.Until(() => answer != null);
@@ -89,7 +86,6 @@ public class VkTests
 		using (var server = new ApiServer())
 		{
 			VKRequests requests = Connect(server);
-			Host.Exceptions.Clear();
 			int answers = 0;
 			requests.UploadPhotos(server.Url, new[] { new Texture2D(4, 4) { name = "a" }, new Texture2D(2, 2) { name = "b" } }, r => answers++);
 			requests.UploadPhotoToWall(server.Url, new Texture2D(3, 3) { name = "wall" }, r => answers++);
@@ -119,18 +115,20 @@ public class VkTests
 	{
 		Host.Reset();
 		JSCore.GameObjName = "VKGame";
-		JSApi.SetTitle("it's \"10\"\nlevels");
+		JSApi.SetTitle("it's \"10\"\nlevels, all, five");
 		JSApi.ResizeWindow(800, 600);
 		JSCore.Api("wall.post", "message:a:b", "OnPosted");
 		JSCore.AddCallback("onSettingsChanged", "OnSettings");
 		JSCore.RemoveCallback("onSettingsChanged", "OnSettings");
 		string[] js = Host.ExternalEvals.ToArray();
-		Assert.EndsWith("VKCallMethod('setTitle', 'it\\'s \"10\"\\nlevels')", js[0]);
+		Assert.Equal("VK.callMethod('setTitle', 'it\\'s \"10\"\\nlevels, all, five');", js[0]);
 		Assert.EndsWith("VKCallMethod('resizeWindow', '800,600')", js[1]);
 		Assert.Contains("VKAPI('wall.post', 'message:a:b', 'OnPosted');", js[2]);
 		Assert.Contains("VK.addCallback('onSettingsChanged'", js[3]);
 		Assert.Contains("unity.SendMessage('VKGame', 'OnSettings', prs)", js[3]);
-		Assert.Contains("VK.removeCallback('onSettingsChanged'", js[4]);
+		// The handler that was added is the one removed.
+		Assert.Contains("VKCallbacks['onSettingsChanged' + '.' + 'OnSettings'] = function()", js[3]);
+		Assert.Equal("VK.removeCallback('onSettingsChanged', VKCallbacks['onSettingsChanged' + '.' + 'OnSettings']);", js[4].Trim());
 	}
 
 	[Fact]

@@ -33,8 +33,10 @@ public class VKCommunicator : MonoBehaviour {
     }
     public void OnGetParams(string ParamData)
     {
-        string[] tmp = ParamData.Split('=');
+        string[] tmp = ParamData.Split(new[] { '=' }, 2);
         Params.Add(tmp[0], tmp[1]);
+        foreach (string key in new[] { "api_url", "api_id", "viewer_id", "secret", "sid" })
+            if (!Params.ContainsKey(key)) return;
         VKReq.Init(Params["api_url"], Params["api_id"], Params["viewer_id"],RequestFormat.XML, Params["secret"],string.Empty, Params["sid"]);
     }
     public void OnErrorCallback(string ParamData)
@@ -78,8 +80,7 @@ public class VKRequests : MonoBehaviour {
 
         Params.AddRange(metParams);
         Params.Add("api_id=" + Api_id);
-        if (Format!=RequestFormat.JSON)
-            Params.Add("format=" + Format);
+        Params.Add("format=" + Format);
         Params.Add("v=3.0");
         Params.Add("method=" + method);
 
@@ -88,7 +89,7 @@ public class VKRequests : MonoBehaviour {
         foreach (string p in Params)
         {
             sign += p;
-            string[] tmp = p.Split('=');
+            string[] tmp = p.Split(new[] { '=' }, 2);
             form.AddField(tmp[0], tmp[1]);
         }
         string signature = GetMD5(Viewer_id + sign + Secret);
@@ -106,8 +107,7 @@ public class VKRequests : MonoBehaviour {
 
         Params.AddRange(metParams);
         Params.Add("api_id=" + Api_id);
-        if (Format!=RequestFormat.JSON)
-            Params.Add("format=" + Format);
+        Params.Add("format=" + Format);
         Params.Add("v=3.0");
         Params.Add("method=" + method);
 
@@ -116,7 +116,7 @@ public class VKRequests : MonoBehaviour {
         foreach (string p in Params)
         {
             sign += p;
-            string[] tmp = p.Split('=');
+            string[] tmp = p.Split(new[] { '=' }, 2);
             form.AddField(tmp[0], tmp[1]);
         }
         string signature = GetMD5(sign + API_Secret);
@@ -166,20 +166,20 @@ public class VKRequests : MonoBehaviour {
                  {
                  string val = string.Empty;
                  string key = tmp.Substring(1, b-2);
-                    tmp = tmp.Remove(0, b + 3);
+                    tmp = tmp.Remove(0, b + 2);
                     c = tmp.IndexOf(", ");
                     if (c == -1)
                     {
-                        val = tmp.Substring(0, tmp.IndexOf('}') - 1);
+                        val = tmp.Substring(0, tmp.IndexOf('}'));
                         tmp = "";
                     }
                     else
                     {
-                        val = tmp.Substring(0, c - 1);
+                        val = tmp.Substring(0, c);
                         tmp = tmp.Remove(0, c + 2);
                     }
                     b = tmp.IndexOf(':');
-                    Vars.Add(key , val);
+                    Vars.Add(key , val.Trim('"'));
                  }
          return Vars;
     }
@@ -187,7 +187,7 @@ public class VKRequests : MonoBehaviour {
     private string GetMD5(string input)
     {
         System.Security.Cryptography.MD5 MD5Calculator=System.Security.Cryptography.MD5.Create();
-        byte[] bytes = MD5Calculator.ComputeHash(System.Text.Encoding.Default.GetBytes(input));
+        byte[] bytes = MD5Calculator.ComputeHash(System.Text.Encoding.UTF8.GetBytes(input));
         System.Text.StringBuilder result= new System.Text.StringBuilder();
         for (int i = 0; i < bytes.Length; i++)
             result.Append(bytes[i].ToString("x2"));

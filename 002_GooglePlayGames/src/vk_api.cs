@@ -8,7 +8,7 @@ using VK.Core;
 using VK.Plugin;
 using VK;
 
-public sealed class vk_api : ScriptableObject
+public sealed class vk_api : MonoBehaviour
 {
 	public int viewer_id;
 	

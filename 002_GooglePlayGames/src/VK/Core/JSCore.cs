@@ -46,7 +46,8 @@ namespace VK.Core
         public static void AddCallback(string eventName, string callback)
         {
             Application.ExternalEval(
-                @"VK.addCallback(EventName, function() 
+                @"window.VKCallbacks = window.VKCallbacks || {};
+                  VK.addCallback(EventName, VKCallbacks[EventName + '.' + CallbackName] = function() 
                   { 
                       var prs = '';
                       for (var i = 0; i < arguments.length-1; i++)
@@ -63,10 +64,7 @@ namespace VK.Core
         public static void RemoveCallback(string eventName, string callback)
         {
             Application.ExternalEval(
-                @"VK.removeCallback(EventName, function() 
-                  { 
-                      unity.SendMessage(GameObjName, CallbackName, '');
-                  });                                  
+                @"VK.removeCallback(EventName, VKCallbacks[EventName + '.' + CallbackName]);
                 ".Replace("GameObjName", "'" + GameObjName + "'").Replace("EventName", "'" + eventName + "'").Replace("CallbackName", "'" + callback + "'"));
         }
 

@@ -77,13 +77,13 @@ namespace VK.JSApi
         // Установка заголовка
         public static void SetTitle(string title)
         {
-            JSCore.CallMethod("setTitle", title);
+            Application.ExternalEval("VK.callMethod('setTitle', " + JSCore.ToJsString(title) + ");");
         }
 
         // Установка строки параметров
         public static void SetLocation(string location)
         {
-            JSCore.CallMethod("setLocation", location);
+            Application.ExternalEval("VK.callMethod('setLocation', " + JSCore.ToJsString(location) + ");");
         }
 
         // Скролл до верхней части окна
