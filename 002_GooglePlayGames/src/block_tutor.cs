@@ -89,9 +89,9 @@ public class block_tutor : MonoBehaviour {
 			gameObject.GetComponent<Renderer>().enabled=true;
 			gameObject.GetComponent<SpriteRenderer>().sprite=main_sprite;
 		}
-		gameObject.name="block_tutor"+transform.position.x+"_"+transform.position.y;
-		// These overrides match on the name just built from the position, so they depend on the
-		// position printing exactly as "3.4", "-5.1" and so on.
+		gameObject.name="block_tutor"+transform.position.x.ToString(System.Globalization.CultureInfo.InvariantCulture)+"_"+transform.position.y.ToString(System.Globalization.CultureInfo.InvariantCulture);
+		// These overrides match on the name just built from the position, printed as "3.4", "-5.1"
+		// and so on whatever the device's locale.
 		if ((gameObject.name=="block_tutor3.4_-1.7") || (gameObject.name=="block_tutor3.4_-3.4") 
 		    || (gameObject.name=="block_tutor3.4_-5.1") || (gameObject.name=="block_tutor3.4_-6.8"))
 		{

@@ -103,7 +103,7 @@ public class desk_tutur : MonoBehaviour {
 
 		if(Input.GetMouseButton(0)){
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			Physics.Raycast(ray, out hit);
+			if (!Physics.Raycast(ray, out hit)) return;
 
 			if(hit.collider.name=="block_tutor6.8_-5.1"||hit.collider.name=="block_die_1"||
 				hit.collider.name=="block_tutor1.7_-5.1"||hit.collider.name=="block_tutor3.4_-1.7"||
@@ -526,10 +526,11 @@ public class desk_tutur : MonoBehaviour {
 	}
 
 	IEnumerator add_block_3 () {
+		tutor_process = 6;
 		step = 0;
 
-		a1_3.renderer.enabled = false;
-		a1_4.renderer.enabled = true;
+		a1_4.renderer.enabled = false;
+		a1_5.renderer.enabled = true;
 		
 		Destroy (paw.GetComponent<tutur_cursor_1>());
 		paw.renderer.enabled=false;
