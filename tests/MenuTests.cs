@@ -92,6 +92,12 @@ public class MenuTests
 		Host.Frame();
 		Tap("add_heart");
 		Assert.Equal(new[] { "3" }, Host.Levels);
+
+		// Under ten seconds the tens digit shows 0.
+		NewScenes.Menu();
+		PlayerPrefs.SetString("live_h", DateTime.Now.AddSeconds(5).ToString());
+		Host.Run(1.1f);
+		Assert.Equal("t0", SpriteName("sec1"));
 		Play.Clean();
 	}
 
@@ -142,8 +148,10 @@ public class MenuTests
 		Assert.Single(Host.OpenedUrls);
 		Tap("soc_arr");
 		Assert.Equal(-1f, GameObject.Find("soc_arr").transform.localScale.y);
+		Assert.Equal(2.43f, GameObject.Find("soc_bg").transform.position.y);
 		Tap("soc_arr");
 		Assert.Equal(1f, GameObject.Find("soc_arr").transform.localScale.y);
+		Assert.Equal(8f, GameObject.Find("soc_bg").transform.position.y);
 		Play.Clean();
 	}
 }

@@ -126,63 +126,72 @@ public class achivki : MonoBehaviour
 		{
 			google_plus_sc.ach_fri_6_fc();
 		}
-		// The stored key is written before the call, so the flag is already set in PlayerPrefs
-		// when the milestone is reported.
+		// The stored key and the flag are set before the call, so each milestone is reported once.
 		if (ray_simbols==7 && l7!=1)
 		{
 			PlayerPrefs.SetInt ("l7", 1);
+			l7 = 1;
 			google_plus_sc.ach_fri_7_fc();
 		}
 		
 		if (ray_simbols==8 && l8!=1)
 		{
 			PlayerPrefs.SetInt ("l8", 1);
+			l8 = 1;
 			google_plus_sc.ach_fri_8_fc();
 		}
 		
 		if (ray_simbols==9 && l9!=1)
 		{
 			PlayerPrefs.SetInt ("l9", 1);
+			l9 = 1;
 			google_plus_sc.ach_fri_9_fc();
 		}
 		
 		if (ray_simbols==10 && l10!=1)
 		{
 			PlayerPrefs.SetInt ("l10", 1);
+			l10 = 1;
 			google_plus_sc.ach_fri_10_fc();
 		}
 		if (ray_simbols==11 && l11!=1)
 		{
 			PlayerPrefs.SetInt ("l11", 1);
+			l11 = 1;
 			google_plus_sc.ach_fri_11_fc();
 		}
 		
 		if (ray_simbols==12 && l12!=1)
 		{
 			PlayerPrefs.SetInt ("l12", 1);
+			l12 = 1;
 			google_plus_sc.ach_fri_12_fc();
 		}
 		
 		if (ray_simbols==13 && l13!=1)
 		{
 			PlayerPrefs.SetInt ("l13", 1);
+			l13 = 1;
 			google_plus_sc.ach_fri_13_fc();
 		}
 		
 		if (ray_simbols==14 && l14!=1)
 		{
 			PlayerPrefs.SetInt ("l14", 1);
+			l14 = 1;
 			google_plus_sc.ach_fri_14_fc();
 		}
 		if (ray_simbols==15 && l15!=1)
 		{
 			PlayerPrefs.SetInt ("l15", 1);
+			l15 = 1;
 			google_plus_sc.ach_fri_15_fc();
 		}
 		
 		if (ray_simbols==16 && l16!=1)
 		{
 			PlayerPrefs.SetInt ("l16", 1);
+			l16 = 1;
 			google_plus_sc.ach_fri_16_fc();
 		}
 		if (ray_simbols==17)
@@ -193,18 +202,21 @@ public class achivki : MonoBehaviour
 		if (ray_simbols==18 && l18!=1)
 		{
 			PlayerPrefs.SetInt ("l18", 1);
+			l18 = 1;
 			google_plus_sc.ach_fri_18_fc();
 		}
 		
 		if (ray_simbols==19 && l19!=1)
 		{
 			PlayerPrefs.SetInt ("l19", 1);
+			l19 = 1;
 			google_plus_sc.ach_fri_19_fc();
 		}
 		
 		if (ray_simbols==20 && l20!=1)
 		{
 			PlayerPrefs.SetInt ("l20", 1);
+			l20 = 1;
 			google_plus_sc.ach_fri_20_fc();
 		}
 

@@ -86,7 +86,7 @@ public class friends_cs : MonoBehaviour {
         }
 
         if (Input.GetMouseButtonUp(0)) {
-            if (xn < 0 && xn > -5.5) {
+            if (xn > -5.5) {
                 xn = 0;
                 dot_transparent_1.GetComponent<SpriteRenderer>().sprite = dot1;
             } else {

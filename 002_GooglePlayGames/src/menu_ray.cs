@@ -268,13 +268,15 @@ public class menu_ray : MonoBehaviour {
 			string ss = sec [sec.Length-1].ToString();
 			GameObject ssec1 = GameObject.Find ("t" + ss);
 			sec2.GetComponent<SpriteRenderer> ().sprite = ssec1.GetComponent<SpriteRenderer> ().sprite;
-			// Below 10 seconds sec1 is not reset, so it keeps the tens digit from the previous
-			// tick.
+			// Seconds under 10 get a leading t0, as the minutes do.
 			if (ffs > 9) {
 				string sec_2 = ffs.ToString ();
 				string ss1 = sec [sec.Length-2].ToString();
 				GameObject ssec2 = GameObject.Find ("t" + ss1);
 				sec1.GetComponent<SpriteRenderer> ().sprite = ssec2.GetComponent<SpriteRenderer> ().sprite;
+			} else {
+				ssec1 = GameObject.Find ("t0");
+				sec1.GetComponent<SpriteRenderer> ().sprite = ssec1.GetComponent<SpriteRenderer> ().sprite;
 			}
 
 			string min = ffm.ToString ();
@@ -439,8 +441,8 @@ public class menu_ray : MonoBehaviour {
                 StartCoroutine(PostScreenshot());
 			}
 
-			// soc_y swaps between 8 and 2.43 and the arrow is mirrored to match. Nothing in this
-			// class moves soc_bg toward that value except the screenshot coroutines.
+			// soc_y swaps between 8 and 2.43, the arrow is mirrored to match and the panel moves
+			// there.
 			if (hit.collider.name == "soc_arr"){
 				if (soc_y > 5) {
 					soc_y = 2.43f;
@@ -449,6 +451,7 @@ public class menu_ray : MonoBehaviour {
 					soc_y = 8;
 					soc_arr.transform.localScale = new Vector3 (1,1,1);
 				}
+				soc_bg.transform.position = new Vector3(soc_bg.transform.position.x, soc_y, soc_bg.transform.position.z);
 			}
 
 			if (hit.collider.name == "buy_level_exit"){

@@ -252,9 +252,8 @@ public class new_finish : MonoBehaviour
 	private void Update()
 	{
 		this.hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
-		// GetMouseButton is true on every frame the button is held, so the matching action runs on
-		// each such frame until the scene changes.
-		if (Input.GetMouseButton(0) && this.hit.collider != null)
+		// GetMouseButtonDown is true on the frame of the press, so each press runs its action once.
+		if (Input.GetMouseButtonDown(0) && this.hit.collider != null)
 		{
 			if (this.hit.collider.name == "back_button_fin")
 			{

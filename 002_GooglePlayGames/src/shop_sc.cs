@@ -111,12 +111,12 @@ public class shop_sc : MonoBehaviour
 		shop_but_2 = GameObject.Find("coins");
 		cam_x = 0;
 		StartCoroutine(my_money());
-		how_pay_fc(77);
 		// Counts equal their saved values here, so relaod() refunds nothing and only draws the
 		// counts and hides the remove buttons.
 		relaod();
 		// Reset after relaod(), so no earlier total carries into this visit.
 		how_pay = 0;
+		how_pay_fc(77);
 		Time.timeScale = 1;
 		lang ();
 	}
