@@ -198,6 +198,59 @@ public class BoardTests
 		Assert.True(GameObject.Find("lives4").renderer.enabled);
 		Assert.True(GameObject.Find("min1").renderer.enabled);
 		Assert.Equal("t9", SpriteOf("min2").name);
+		Assert.Equal("t0", SpriteOf("min1").name);
+		Play.Clean();
+	}
+
+	[Fact]
+	public void A_timed_level_shows_its_seconds_on_the_start_popup()
+	{
+		Story(7);
+		Scenes.Tap(GameObject.Find("level_7"));
+		Host.Run(1);
+		Assert.Equal("xx5", SpriteOf("a01").name);
+		Assert.Equal("xx7", SpriteOf("a02").name);
+		Play.Clean();
+	}
+
+	[Fact]
+	public void A_tap_on_nothing_is_ignored()
+	{
+		ray game = Playing(4, 5);
+		Object.Destroy(GameObject.Find("background"));
+		Host.Frame();
+		Host.PointAt(new Vector3(-30, 30, 0), true);
+		Host.Frame();
+		Host.PointAt(new Vector3(-30, 30, 0), false);
+		Host.Frame();
+		Play.Clean();
+	}
+
+	[Fact]
+	public void Replay_of_a_timed_round_runs_one_clock_and_needs_a_life()
+	{
+		ray game = Playing(5, 12);
+		for (int life = 5; life > 0; life--)
+		{
+			Scenes.Tap(GameObject.Find("pause"));
+			Scenes.Tap(GameObject.Find("replay"));
+			Host.Run(3);
+			Scenes.Tap(GameObject.Find("st_game"));
+			Host.Run(0.5f);
+		}
+		Assert.Equal(0, game.lives);
+		string refill = PlayerPrefs.GetString("live_h");
+		Scenes.Tap(GameObject.Find("pause"));
+		Scenes.Tap(GameObject.Find("replay"));
+		Host.Run(3);
+		Assert.Equal(refill, PlayerPrefs.GetString("live_h"));
+		Assert.Equal(0, game.lives);
+
+		// Back ends the round's one clock.
+		Scenes.Tap(GameObject.Find("continue"));
+		Scenes.Tap(GameObject.Find("back_button"));
+		Host.Run(2);
+		Assert.Null(game.GetComponent<time_attack>());
 		Play.Clean();
 	}
 
@@ -335,31 +388,58 @@ public class BoardTests
 		Play.Clean();
 	}
 
-	[Fact]
-	public void First_level_hints_follow_the_steps_and_hand_over_to_the_clock()
+	// The first level opened with its hints on the hint object ttr.
+	static ray Hints(out GameObject hint)
 	{
 		ray game = Story(1);
 		Scenes.Tap(GameObject.Find("level_1"));
 		Host.Run(1);
-		GameObject hint = Scenes.Obj("ttr");
+		hint = Scenes.Obj("ttr");
 		game.gameObject.AddComponent<new_tut>();
 		Host.Frame();
+		return game;
+	}
+
+	// The round reaches that step and the hint that follows it is shown.
+	static void Step(ray game, int steps, GameObject hint, string shown)
+	{
+		game.steps = steps;
+		Host.Run(1.3f);
+		Assert.Equal(shown, hint.GetComponent<SpriteRenderer>().sprite.name);
+	}
+
+	[Fact]
+	public void First_level_hints_follow_the_steps_and_hand_over_to_the_clock()
+	{
+		GameObject hint;
+		ray game = Hints(out hint);
 		Assert.Equal("tutor/tutor_4_back", hint.GetComponent<SpriteRenderer>().sprite.name);
 		Assert.All(new[] { Block(1.7f, -5.1f), Block(3.4f, -5.1f), Block(5.1f, -5.1f), Block(6.8f, -5.1f) }, b => Assert.Equal("col1", b.tag));
 
-		game.steps = 1;
-		Host.Run(1.3f);
-		Assert.Equal("tutor/tutor_3_back", hint.GetComponent<SpriteRenderer>().sprite.name);
+		Step(game, 1, hint, "tutor/tutor_3_back");
 		Assert.Equal("col2", Block(3.4f, 0).tag);
-		game.steps = 2;
-		Host.Run(1.3f);
-		Assert.Equal("tutor/tutor_6_back", hint.GetComponent<SpriteRenderer>().sprite.name);
+		Step(game, 2, hint, "tutor/tutor_6_back");
 		Assert.Null(game.GetComponent<time_attack>());
 		game.steps = 3;
 		Host.Run(2);
 		Assert.NotNull(game.GetComponent<time_attack>());
 		Assert.Null(game.GetComponent<new_tut>());
 		Assert.True(hint == null);
+		Play.Clean();
+	}
+
+	[Fact]
+	public void First_level_hints_go_on_when_a_looked_up_block_is_gone()
+	{
+		GameObject hint;
+		ray game = Hints(out hint);
+		Object.Destroy(Block(3.4f, -6.8f));
+		Object.Destroy(Block(1.7f, -1.7f));
+		Host.Frame();
+		Step(game, 1, hint, "tutor/tutor_3_back");
+		Assert.Equal("col2", Block(3.4f, 0).tag);
+		Step(game, 2, hint, "tutor/tutor_6_back");
+		Assert.Equal("col5", Block(5.1f, -3.4f).tag);
 		Play.Clean();
 	}
 }

@@ -42,7 +42,7 @@ public class ScreenTests
 		Assert.Equal(51, Host.Labels.Count - 1);
 		Assert.Equal("1200", Host.Labels[1]);
 		Assert.Equal("700", Host.Labels[50]);
-		Assert.Equal("1205", Host.Labels[51]);
+		Assert.Equal("1905", Host.Labels[51]);
 
 		Scenes.ClickGui("Back");
 		Assert.Equal(new[] { "mach3" }, Host.Levels);

@@ -30,9 +30,8 @@ public class die : MonoBehaviour {
                 }
                 if (name == "block" + x + "_0" && y == 0f) {
                     blockx = GameObject.Find("first_row_block");
-                    block2 = blockx;
+                    block2 = Instantiate(blockx, new Vector3(x, 0, 0), Quaternion.identity) as GameObject;
                     block2.AddComponent("block_burning");
-                    Instantiate(block2, new Vector3(x, 0, 0), Quaternion.identity);
                 }
             }
         }

@@ -65,10 +65,10 @@ public class new_tut : MonoBehaviour
 	private void Start()
 	{
 		Debug.Log("start new tut");
-		this.block1 = GameObject.Find("block1.7_-5.1");
-		this.block2 = GameObject.Find("block3.4_-5.1");
-		this.block3 = GameObject.Find("block5.1_-5.1");
-		this.block4 = GameObject.Find("block6.8_-5.1");
+		this.block1 = GameObject.Find("block" + 1.7f + "_" + -5.1f);
+		this.block2 = GameObject.Find("block" + 3.4f + "_" + -5.1f);
+		this.block3 = GameObject.Find("block" + 5.1f + "_" + -5.1f);
+		this.block4 = GameObject.Find("block" + 6.8f + "_" + -5.1f);
 		Sprite sprite = (Sprite)Resources.Load("gr1", typeof(Sprite));
 		this.block1.GetComponent<SpriteRenderer>().sprite = sprite;
 		this.block2.GetComponent<SpriteRenderer>().sprite = sprite;
@@ -116,36 +116,35 @@ public class new_tut : MonoBehaviour
 	private IEnumerator go2()
 	{
 		Debug.Log("tutu 1");
-		this.block5 = GameObject.Find("block3.4_-6.8");
-		this.block6 = GameObject.Find("block3.4_-3.4");
-		this.block7 = GameObject.Find("block3.4_-1.7");
-		this.block8 = GameObject.Find("block3.4_0");
+		this.block5 = GameObject.Find("block" + 3.4f + "_" + -6.8f);
+		this.block6 = GameObject.Find("block" + 3.4f + "_" + -3.4f);
+		this.block7 = GameObject.Find("block" + 3.4f + "_" + -1.7f);
+		this.block8 = GameObject.Find("block" + 3.4f + "_" + 0f);
 		Sprite _texture02 = (Sprite)Resources.Load("b1", typeof(Sprite));
 		if (this.block5 != null)
 		{
 			this.block5.GetComponent<SpriteRenderer>().sprite = _texture02;
+			this.block5.tag = "col2";
+			this.block5.transform.position = new Vector3(this.block5.transform.position.x, this.block5.transform.position.y, -4f);
 		}
 		if (this.block6 != null)
 		{
 			this.block6.GetComponent<SpriteRenderer>().sprite = _texture02;
+			this.block6.tag = "col2";
+			this.block6.transform.position = new Vector3(this.block6.transform.position.x, this.block6.transform.position.y, -4f);
 		}
 		if (this.block7 != null)
 		{
 			this.block7.GetComponent<SpriteRenderer>().sprite = _texture02;
+			this.block7.tag = "col2";
+			this.block7.transform.position = new Vector3(this.block7.transform.position.x, this.block7.transform.position.y, -4f);
 		}
 		if (this.block8 != null)
 		{
 			this.block8.GetComponent<SpriteRenderer>().sprite = _texture02;
+			this.block8.tag = "col2";
+			this.block8.transform.position = new Vector3(this.block8.transform.position.x, this.block8.transform.position.y, -4f);
 		}
-		// The tag and position lines have no null checks, unlike the sprite lines above them.
-		this.block5.tag = "col2";
-		this.block5.transform.position = new Vector3(this.block5.transform.position.x, this.block5.transform.position.y, -4f);
-		this.block6.tag = "col2";
-		this.block6.transform.position = new Vector3(this.block6.transform.position.x, this.block6.transform.position.y, -4f);
-		this.block7.tag = "col2";
-		this.block7.transform.position = new Vector3(this.block7.transform.position.x, this.block7.transform.position.y, -4f);
-		this.block8.tag = "col2";
-		this.block8.transform.position = new Vector3(this.block8.transform.position.x, this.block8.transform.position.y, -4f);
 		yield return new WaitForSeconds(0.1f);
 		this.ttr.GetComponent<SpriteRenderer>().sprite = this._tt;
 		yield return new WaitForSeconds(1f);
@@ -154,23 +153,23 @@ public class new_tut : MonoBehaviour
 		if (this.block5 != null)
 		{
 			this.block5.GetComponent<SpriteRenderer>().sprite = _texture02;
+			this.block5.tag = "col2";
 		}
 		if (this.block6 != null)
 		{
 			this.block6.GetComponent<SpriteRenderer>().sprite = _texture02;
+			this.block6.tag = "col2";
 		}
 		if (this.block7 != null)
 		{
 			this.block7.GetComponent<SpriteRenderer>().sprite = _texture02;
+			this.block7.tag = "col2";
 		}
 		if (this.block8 != null)
 		{
 			this.block8.GetComponent<SpriteRenderer>().sprite = _texture02;
+			this.block8.tag = "col2";
 		}
-		this.block5.tag = "col2";
-		this.block6.tag = "col2";
-		this.block7.tag = "col2";
-		this.block8.tag = "col2";
 		yield break;
 	}
 
@@ -181,37 +180,37 @@ public class new_tut : MonoBehaviour
 		this.ttr.GetComponent<SpriteRenderer>().sprite = this._tt;
 		yield return new WaitForSeconds(1f);
 		this.ttr.GetComponent<SpriteRenderer>().sprite = this._t3;
-		this.block9 = GameObject.Find("block1.7_-1.7");
+		this.block9 = GameObject.Find("block" + 1.7f + "_" + -1.7f);
 		// block10 and block11 have the same names as block7 and block6 from go2, so those two
 		// blocks change from col2 to col5 here.
-		this.block10 = GameObject.Find("block3.4_-1.7");
-		this.block11 = GameObject.Find("block3.4_-3.4");
-		this.block12 = GameObject.Find("block5.1_-3.4");
+		this.block10 = GameObject.Find("block" + 3.4f + "_" + -1.7f);
+		this.block11 = GameObject.Find("block" + 3.4f + "_" + -3.4f);
+		this.block12 = GameObject.Find("block" + 5.1f + "_" + -3.4f);
 		Sprite _texture03 = (Sprite)Resources.Load("r1", typeof(Sprite));
 		if (this.block9 != null)
 		{
 			this.block9.transform.position = new Vector3(this.block9.transform.position.x, this.block9.transform.position.y, -4f);
+			this.block9.tag = "col5";
+			this.block9.GetComponent<SpriteRenderer>().sprite = _texture03;
 		}
 		if (this.block10 != null)
 		{
 			this.block10.transform.position = new Vector3(this.block10.transform.position.x, this.block10.transform.position.y, -4f);
+			this.block10.tag = "col5";
+			this.block10.GetComponent<SpriteRenderer>().sprite = _texture03;
 		}
 		if (this.block11 != null)
 		{
 			this.block11.transform.position = new Vector3(this.block11.transform.position.x, this.block11.transform.position.y, -4f);
+			this.block11.tag = "col5";
+			this.block11.GetComponent<SpriteRenderer>().sprite = _texture03;
 		}
 		if (this.block12 != null)
 		{
 			this.block12.transform.position = new Vector3(this.block12.transform.position.x, this.block12.transform.position.y, -4f);
+			this.block12.tag = "col5";
+			this.block12.GetComponent<SpriteRenderer>().sprite = _texture03;
 		}
-		this.block9.tag = "col5";
-		this.block10.tag = "col5";
-		this.block11.tag = "col5";
-		this.block12.tag = "col5";
-		this.block9.GetComponent<SpriteRenderer>().sprite = _texture03;
-		this.block10.GetComponent<SpriteRenderer>().sprite = _texture03;
-		this.block11.GetComponent<SpriteRenderer>().sprite = _texture03;
-		this.block12.GetComponent<SpriteRenderer>().sprite = _texture03;
 		yield break;
 	}
 

@@ -378,7 +378,7 @@ public class ray : MonoBehaviour
 				}
 			}
 		}
-		if (Input.GetMouseButtonDown (0))
+		if (Input.GetMouseButtonDown (0) && hit.collider != null)
 		{
 			Debug.Log("down");
 			
@@ -709,7 +709,7 @@ public class ray : MonoBehaviour
       					
       					finished2 = false;
 				}
-				else
+				else if (lives > 0)
 				{
 					StartCoroutine(replay_fc(true));
 				}
@@ -1561,6 +1561,10 @@ public class ray : MonoBehaviour
 				GameObject tsec02 = GameObject.Find("t"+b02);
 				sec1.GetComponent<SpriteRenderer>().sprite = tsec02.GetComponent<SpriteRenderer>().sprite;
 			}
+			else
+			{
+				sec1.GetComponent<SpriteRenderer>().sprite = GameObject.Find("t0").GetComponent<SpriteRenderer>().sprite;
+			}
 			
 			string b7 = sstm.ToString();
 			string dd7;
@@ -1579,6 +1583,10 @@ public class ray : MonoBehaviour
 				string b07s = b7[b7.Length-2].ToString();
 				GameObject tsec07s = GameObject.Find("t"+b07s);
 				min1.GetComponent<SpriteRenderer>().sprite = tsec07s.GetComponent<SpriteRenderer>().sprite;
+			}
+			else
+			{
+				min1.GetComponent<SpriteRenderer>().sprite = GameObject.Find("t0").GetComponent<SpriteRenderer>().sprite;
 			}
 			
 		}
@@ -2092,7 +2100,7 @@ public class ray : MonoBehaviour
 			winner = true;
 			
 			float all = 0f;
-			for (int ff = 0; ff < 51; ff++)
+			for (int ff = 0; ff < 52; ff++)
 			{
 				all = all + PlayerPrefs.GetFloat("score_level_"+ff);
 			}
@@ -3727,7 +3735,6 @@ public class ray : MonoBehaviour
 			if (game_is == "Time Attack")
 			{
 				Destroy(GetComponent<time_attack>());
-				gameObject.AddComponent("time_attack");
 				
 				date_timer();
 			}

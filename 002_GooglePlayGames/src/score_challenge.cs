@@ -127,7 +127,7 @@ public class score_challenge : MonoBehaviour {
 			if(zz3 > 14){
 				zz3 = 14;
 			}
-			if(this.star_anim == 2){
+			if(this.star_anim < 3){
 				this.star_anim = 3;
 				Debug.Log("animat 3");
 				for(int i = 0; i < 20; i++){
@@ -136,7 +136,7 @@ public class score_challenge : MonoBehaviour {
 			}
 		} else if(Ray.scores > star2 || Ray.scores == star2){
 			zz3 = 10.55f + 1.25f/(star3-star2) * (Ray.scores - star2);
-			if(this.star_anim == 1){
+			if(this.star_anim < 2){
 				this.star_anim = 2;
 				Debug.Log("animat 2");
 				for(int i = 0; i < 20; i++){

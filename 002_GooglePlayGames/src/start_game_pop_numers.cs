@@ -236,7 +236,7 @@ public class start_game_pop_numers : MonoBehaviour {
 			string step_st;
 			
 			step_st = ""+ steps_s;
-		if ((time_st.ToString().Length) > 0) {
+		if (steps_s > 0) {
 			strt1 = step_st[step_st.Length-1]+"";
 			GameObject aa = GameObject.Find("xx"+strt1);
 			a01.GetComponent<SpriteRenderer>().sprite = aa.GetComponent<SpriteRenderer>().sprite;

@@ -125,9 +125,8 @@ public class stat_sc : MonoBehaviour {
 		// Writes the level 2 score to the console; it has no effect on what is drawn.
 		Debug.Log (PlayerPrefs.GetFloat("score_level_2"));
 		all = 0;
-		// The total reads the keys again instead of using the fields. Because i starts at 0 and
-		// stops before 51, it uses suffixes 0 to 50, and score_level_51 is not added.
-		for (int i = 0; i < 51; i++) {
+		// The total reads the keys again instead of using the fields: suffixes 0 to 51.
+		for (int i = 0; i < 52; i++) {
 			// String concatenation builds the key: i 7 gives score_level_7.
 			all = all + PlayerPrefs.GetFloat("score_level_" + i);
 		}

@@ -137,11 +137,10 @@ public class time_attack : MonoBehaviour {
 		for (int i = 0; i < round_time; i++) {
 			yield return new WaitForSeconds(1f);
 			if (time_now > round_time / 2) {
-				// 100/round_time is integer division. With round_time 60 it is 1, so at time_now
-				// 60 color_time becomes 40.
-				color_time = 100-100/round_time*time_now;
+				// With round_time 60, at time_now 60 color_time becomes 0 and at 30 it is 50.
+				color_time = 100-100f/round_time*time_now;
 			} else {
-				color_time = 100-100/round_time*time_now;
+				color_time = 100-100f/round_time*time_now;
 			}
 			time_now = time_now-1;
 			// Values from 60 to 119 show minute 1: time_now 75 gives 01 : 15, and 5 gives 00 : 05.
@@ -172,10 +171,10 @@ public class time_attack : MonoBehaviour {
 				if (zz3>14) {
 					zz3 = 14;
 				}
-				// Each star effect spawns 20 copies of the star_anim object once. A stage fires
-				// only after the previous one has fired, so star_anim goes 0, 1, 2, 3 in order,
-				// and scores are checked only once per tick.
-				if (star_anim == 2) {
+				// Each star effect spawns 20 copies of the star_anim object once. A score that
+				// passes two stages in one tick fires the higher one, and scores are checked only
+				// once per tick.
+				if (star_anim < 3) {
 					star_anim = 3;
 					Debug.Log("animat 3");
 					for (int j = 0; j < 20; j++) {
@@ -187,7 +186,7 @@ public class time_attack : MonoBehaviour {
 			else {
 				if (Ray.scores > star2 || Ray.scores == star2) {
 					zz3 = 10.55f + 1.25f/(star3-star2) * (Ray.scores - star2);
-					if (star_anim == 1) {
+					if (star_anim < 2) {
 						star_anim = 2;
 						Debug.Log("animat 2");
 						for (int j = 0; j < 20; j++) {
