@@ -237,16 +237,21 @@ public class test_Parse : MonoBehaviour
 		
 		ParseQuery<ParseObject> query = ParseObject.GetQuery("Match3");
 		query.GetAsync(key).ContinueWith(t => {
-			if (t.IsFaulted || t.IsCanceled) {
-				Debug.Log ("Parse sent none");
-				return;
-			}
+			if (sent_failed (t)) return;
 			gameScore = t.Result;
 			gameScore["lvl1"] = Ray.lvl1;
 			gameScore["lvl2"] = Ray.lvl2;
 			gameScore.SaveAsync();
 			});
 	}
+
+		// A lookup for a send that failed is logged, and the send is dropped.
+		static bool sent_failed (Task t)
+		{
+			if (!t.IsFaulted && !t.IsCanceled) return false;
+			Debug.Log ("Parse sent none");
+			return true;
+		}
 
 		public static void bun_small_show (bool show)
 		{
@@ -261,10 +266,7 @@ public class test_Parse : MonoBehaviour
 			ParseQuery<ParseObject> query = ParseObject.GetQuery ("Match3");
 			
 			query.GetAsync (pbl_key).ContinueWith (t => {
-				if (t.IsFaulted || t.IsCanceled) {
-					Debug.Log ("Parse sent none");
-					return;
-				}
+				if (sent_failed (t)) return;
 				pbl_gameScore = t.Result;
 				pbl_gameScore ["scores" + (lvl - 1)] = my_score;
 				
@@ -283,10 +285,7 @@ public class test_Parse : MonoBehaviour
 			ParseQuery<ParseObject> query = ParseObject.GetQuery ("Match3");
 			
 			query.GetAsync (pbl_key).ContinueWith (t => {
-				if (t.IsFaulted || t.IsCanceled) {
-					Debug.Log ("Parse sent none");
-					return;
-				}
+				if (sent_failed (t)) return;
 				pbl_gameScore = t.Result;
 				pbl_gameScore ["lvl2"] = my_score;
 				
@@ -307,10 +306,7 @@ public class test_Parse : MonoBehaviour
 			ParseQuery<ParseObject> query = ParseObject.GetQuery ("Match3");
 			
 			query.GetAsync (pbl_key).ContinueWith (t => {
-				if (t.IsFaulted || t.IsCanceled) {
-					Debug.Log ("Parse sent none");
-					return;
-				}
+				if (sent_failed (t)) return;
 				pbl_gameScore = t.Result;
 				pbl_gameScore ["die"] = die_how;
 				
@@ -504,10 +500,7 @@ public class test_Parse : MonoBehaviour
 				ParseQuery<ParseObject> z1 = ParseObject.GetQuery ("Match3");
 				
 				z1.GetAsync (key).ContinueWith (t => {
-					if (t.IsFaulted || t.IsCanceled) {
-						Debug.Log ("Parse sent none");
-						return;
-					}
+					if (sent_failed (t)) return;
 					pbl_gameScore = t.Result;
 
 					pbl_gameScore.ACL = new ParseACL (ParseUser.CurrentUser);
