@@ -72,17 +72,7 @@ public class new_finish : MonoBehaviour
 		this.play_lvl = lvl_param.lvl_to_play;
 		this.scores = lvl_param.scores;
 		this.stars = lvl_param.stars;
-		Debug.Log(string.Concat(new object[]
-		{
-			"Score = ",
-			this.scores,
-			", stars = ",
-			this.stars,
-			", play_lvl = ",
-			this.play_lvl,
-			", lvl1 = ",
-			lvl_param.lvl1
-		}));
+		Debug.Log("Score = " + this.scores + ", stars = " + this.stars + ", play_lvl = " + this.play_lvl + ", lvl1 = " + lvl_param.lvl1);
 		this.sss1 = GameObject.Find("sss1");
 		this.sss2 = GameObject.Find("sss2");
 		this.sss3 = GameObject.Find("sss3");
@@ -95,8 +85,7 @@ public class new_finish : MonoBehaviour
 		}
 		else
 		{
-			string text = PlayerPrefs.GetString("live_h");
-			this.live_timer = Convert.ToDateTime(text);
+			this.live_timer = Convert.ToDateTime(PlayerPrefs.GetString("live_h"));
 		}
 		Debug.Log("PlayerPrefs.GetString(live_h) = " + PlayerPrefs.GetString("live_h"));
 		// Zero stars counts as a loss: the congratulations and next_level objects take the
@@ -105,15 +94,15 @@ public class new_finish : MonoBehaviour
 		if (lvl_param.stars == 0)
 		{
 			Debug.Log("loser");
-			GameObject gameObject = GameObject.Find("try_again");
-			GameObject gameObject2 = GameObject.Find("replay");
-			GameObject gameObject3 = GameObject.Find("congratulations");
-			GameObject gameObject4 = GameObject.Find("next_level");
-			gameObject3.GetComponent<SpriteRenderer>().sprite = gameObject.GetComponent<SpriteRenderer>().sprite;
-			gameObject4.GetComponent<SpriteRenderer>().sprite = gameObject2.GetComponent<SpriteRenderer>().sprite;
+			GameObject try_again = GameObject.Find("try_again");
+			GameObject replay = GameObject.Find("replay");
+			GameObject congratulations = GameObject.Find("congratulations");
+			GameObject next_level = GameObject.Find("next_level");
+			congratulations.GetComponent<SpriteRenderer>().sprite = try_again.GetComponent<SpriteRenderer>().sprite;
+			next_level.GetComponent<SpriteRenderer>().sprite = replay.GetComponent<SpriteRenderer>().sprite;
 			if (this.sound_vol == 1)
 			{
-				base.GetComponent<AudioSource>().PlayOneShot(this.loser);
+				GetComponent<AudioSource>().PlayOneShot(this.loser);
 			}
 			if (lvl_param.game == 2)
 			{
@@ -137,33 +126,20 @@ public class new_finish : MonoBehaviour
 		{
 			if (this.sound_vol == 1)
 			{
-				base.GetComponent<AudioSource>().PlayOneShot(this.win);
+				GetComponent<AudioSource>().PlayOneShot(this.win);
 			}
 			// GetFloat returns 0 when the key is missing, so the first positive score on a level
 			// is always saved. Only a strictly higher score replaces it and is sent through
 			// test_Parse.
-			if ((float)this.scores > PlayerPrefs.GetFloat("score_level_" + this.play_lvl))
+			if (this.scores > PlayerPrefs.GetFloat("score_level_" + this.play_lvl))
 			{
-				PlayerPrefs.SetFloat("score_level_" + this.play_lvl, (float)this.scores);
-				Debug.Log(string.Concat(new object[]
-				{
-					"Save score - ",
-					this.play_lvl,
-					" score_level_",
-					this.scores
-				}));
-				int score_level = this.scores;
-				test_Parse.sent_scores(score_level, this.play_lvl);
+				PlayerPrefs.SetFloat("score_level_" + this.play_lvl, this.scores);
+				Debug.Log("Save score - " + this.play_lvl + " score_level_" + this.scores);
+				test_Parse.sent_scores(this.scores, this.play_lvl);
 			}
 			else
 			{
-				Debug.Log(string.Concat(new object[]
-				{
-					"Not save score, old score better - ",
-					this.play_lvl,
-					" score_level_",
-					this.scores
-				}));
+				Debug.Log("Not save score, old score better - " + this.play_lvl + " score_level_" + this.scores);
 			}
 			// The star count is saved only when it beats the stored one, so replaying with fewer
 			// stars never lowers it.
@@ -171,11 +147,11 @@ public class new_finish : MonoBehaviour
 			{
 				PlayerPrefs.SetInt("star_lvl_" + this.play_lvl, this.stars);
 			}
-			int num = PlayerPrefs.GetInt("money");
+			int money = PlayerPrefs.GetInt("money");
 			// Coins earned are 1.2 percent of the score, rounded down. For example, 1000 points
 			// gives FloorToInt(12.0) = 12, and 80 points gives FloorToInt(0.96) = 0.
-			num += Mathf.FloorToInt((float)this.scores * 0.012f);
-			PlayerPrefs.SetInt("money", num);
+			money += Mathf.FloorToInt(this.scores * 0.012f);
+			PlayerPrefs.SetInt("money", money);
 		}
 		// The next level is unlocked only when the level just won is the highest unlocked one.
 		// With lvl1 = 5, winning level 5 saves 6 as "player_level", while winning level 3 changes
@@ -187,20 +163,19 @@ public class new_finish : MonoBehaviour
 		}
 		if (lvl_param.game == 2)
 		{
-			base.StartCoroutine(this.anim());
+			StartCoroutine(this.anim());
 			this.lang();
 		}
 		else if (lvl_param.game == 1)
 		{
 			// Game mode 1 replaces the menu_pop_fin popup with an arcade_fin instance at z -2, in
 			// front of the scene.
-			GameObject gameObject5 = GameObject.Find("menu_pop_fin");
-			UnityEngine.Object.Destroy(gameObject5);
-			Transform transform = UnityEngine.Object.Instantiate(this.arcade_fin, new Vector3(base.transform.position.x, base.transform.position.y, -2f), base.transform.rotation) as Transform;
-			base.StartCoroutine(this.anim());
+			Destroy(GameObject.Find("menu_pop_fin"));
+			Instantiate(this.arcade_fin, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation);
+			StartCoroutine(this.anim());
 		}
 		// Clears the blocker after two seconds even if anim has not finished.
-		base.StartCoroutine(this.kill_blocker());
+		StartCoroutine(this.kill_blocker());
 	}
 
 	private IEnumerator kill_blocker()
@@ -213,7 +188,6 @@ public class new_finish : MonoBehaviour
 			// behind it.
 			blocker.transform.localScale = new Vector2(0f, 0f);
 		}
-		yield break;
 	}
 
 	/// <summary>
@@ -223,30 +197,30 @@ public class new_finish : MonoBehaviour
 	/// </summary>
 	private void lang()
 	{
-		string text = lvl_param.language;
-		GameObject gameObject = GameObject.Find("congratulations");
-		GameObject gameObject2 = GameObject.Find("next_level");
-		GameObject gameObject3 = GameObject.Find("replay");
-		GameObject gameObject4 = GameObject.Find("to_map");
-		GameObject gameObject5 = GameObject.Find("try_again");
-		Sprite sprite = (Sprite)Resources.Load(text + "/finish/congratulations", typeof(Sprite));
-		Sprite sprite2 = (Sprite)Resources.Load(text + "/finish/next_level", typeof(Sprite));
-		Sprite sprite3 = (Sprite)Resources.Load(text + "/finish/replay", typeof(Sprite));
-		Sprite sprite4 = (Sprite)Resources.Load(text + "/finish/to_map", typeof(Sprite));
-		Sprite sprite5 = (Sprite)Resources.Load(text + "/finish/try_again", typeof(Sprite));
+		string language = lvl_param.language;
+		GameObject congratulations = GameObject.Find("congratulations");
+		GameObject next_level = GameObject.Find("next_level");
+		GameObject replay = GameObject.Find("replay");
+		GameObject to_map = GameObject.Find("to_map");
+		GameObject try_again = GameObject.Find("try_again");
+		Sprite congratulations_sprite = (Sprite)Resources.Load(language + "/finish/congratulations", typeof(Sprite));
+		Sprite next_level_sprite = (Sprite)Resources.Load(language + "/finish/next_level", typeof(Sprite));
+		Sprite replay_sprite = (Sprite)Resources.Load(language + "/finish/replay", typeof(Sprite));
+		Sprite to_map_sprite = (Sprite)Resources.Load(language + "/finish/to_map", typeof(Sprite));
+		Sprite try_again_sprite = (Sprite)Resources.Load(language + "/finish/try_again", typeof(Sprite));
 		if (lvl_param.stars == 0)
 		{
-			gameObject.GetComponent<SpriteRenderer>().sprite = sprite5;
-			gameObject2.GetComponent<SpriteRenderer>().sprite = sprite3;
+			congratulations.GetComponent<SpriteRenderer>().sprite = try_again_sprite;
+			next_level.GetComponent<SpriteRenderer>().sprite = replay_sprite;
 		}
 		else
 		{
-			gameObject.GetComponent<SpriteRenderer>().sprite = sprite;
-			gameObject2.GetComponent<SpriteRenderer>().sprite = sprite2;
+			congratulations.GetComponent<SpriteRenderer>().sprite = congratulations_sprite;
+			next_level.GetComponent<SpriteRenderer>().sprite = next_level_sprite;
 		}
-		gameObject3.GetComponent<SpriteRenderer>().sprite = sprite3;
-		gameObject4.GetComponent<SpriteRenderer>().sprite = sprite4;
-		gameObject5.GetComponent<SpriteRenderer>().sprite = sprite5;
+		replay.GetComponent<SpriteRenderer>().sprite = replay_sprite;
+		to_map.GetComponent<SpriteRenderer>().sprite = to_map_sprite;
+		try_again.GetComponent<SpriteRenderer>().sprite = try_again_sprite;
 	}
 
 	private void Update()
@@ -268,18 +242,17 @@ public class new_finish : MonoBehaviour
 			}
 			if (this.hit.collider.name == "next_level")
 			{
-				int num = lvl_param.lvl_to_play;
+				int level = lvl_param.lvl_to_play;
 				// After levels 10, 20, 30, 40 and 50, the finish popup is moved to (30, 30, 30)
 				// and the friends popup opens instead of the next level. The close_fr_save button
 				// then calls next_lvl.
-				if (num != 10 && num != 20 && num != 30 && num != 40 && num != 50)
+				if (level != 10 && level != 20 && level != 30 && level != 40 && level != 50)
 				{
 					this.next_lvl();
 				}
 				else
 				{
-					GameObject gameObject = GameObject.Find("menu_pop_fin");
-					gameObject.transform.position = new Vector3(30f, 30f, 30f);
+					GameObject.Find("menu_pop_fin").transform.position = new Vector3(30f, 30f, 30f);
 					this.friends();
 				}
 			}
@@ -303,7 +276,7 @@ public class new_finish : MonoBehaviour
 			}
 			if (this.hit.collider.name == "share-soc")
 			{
-				base.StartCoroutine(this.PostScreenshot());
+				StartCoroutine(this.PostScreenshot());
 			}
 		}
 	}
@@ -322,39 +295,38 @@ public class new_finish : MonoBehaviour
 		int width = Screen.width;
 		int height = Screen.height;
 		Texture2D tex = new Texture2D(width, height, TextureFormat.RGB24, false);
-		tex.ReadPixels(new Rect(0f, 0f, (float)width, (float)height), 0, 0);
+		tex.ReadPixels(new Rect(0f, 0f, width, height), 0, 0);
 		tex.Apply();
-		UnityEngine.Object.Destroy(tex);
+		Destroy(tex);
 		yield return new WaitForEndOfFrame();
 		share.GetComponent<SpriteRenderer>().material.color = Color.white;
 		share.GetComponent<SpriteRenderer>().sprite = (Sprite)Resources.Load("share_2_ok", typeof(Sprite));
-		yield break;
 	}
 
 	private void next_lvl()
 	{
 		// The level and star count are read before lvl_param.clear(), so the choice below does not
 		// depend on what clear resets.
-		int num = lvl_param.lvl_to_play;
-		int num2 = lvl_param.stars;
+		int level = lvl_param.lvl_to_play;
+		int stars = lvl_param.stars;
 		lvl_param.clear();
 		lvl_param.game = 2;
 		// A win advances to the next level and a loss replays the same one. Level 7 with 2 stars
 		// loads level 8, and with 0 stars loads level 7 again.
-		if (num2 > 0)
+		if (stars > 0)
 		{
-			lvl_param.lvl_to_play = num + 1;
+			lvl_param.lvl_to_play = level + 1;
 		}
 		else
 		{
-			lvl_param.lvl_to_play = num;
+			lvl_param.lvl_to_play = level;
 		}
 		Application.LoadLevel(0);
 	}
 
 	private void friends()
 	{
-		Transform transform = UnityEngine.Object.Instantiate(this.pop_friends, new Vector3(base.transform.position.x, base.transform.position.y, -2f), base.transform.rotation) as Transform;
+		Instantiate(this.pop_friends, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation);
 	}
 
 	private IEnumerator anim()
@@ -369,7 +341,7 @@ public class new_finish : MonoBehaviour
 				this.sss1.AddComponent<menu_in>();
 				if (this.sound_vol == 1)
 				{
-					base.GetComponent<AudioSource>().PlayOneShot(this.star);
+					GetComponent<AudioSource>().PlayOneShot(this.star);
 				}
 			}
 			if (lvl_param.stars > 1)
@@ -378,7 +350,7 @@ public class new_finish : MonoBehaviour
 				this.sss2.AddComponent<menu_in>();
 				if (this.sound_vol == 1)
 				{
-					base.GetComponent<AudioSource>().PlayOneShot(this.star);
+					GetComponent<AudioSource>().PlayOneShot(this.star);
 				}
 			}
 			if (lvl_param.stars > 2)
@@ -387,7 +359,7 @@ public class new_finish : MonoBehaviour
 				this.sss3.AddComponent<menu_in>();
 				if (this.sound_vol == 1)
 				{
-					base.GetComponent<AudioSource>().PlayOneShot(this.star);
+					GetComponent<AudioSource>().PlayOneShot(this.star);
 				}
 			}
 		}
@@ -396,7 +368,7 @@ public class new_finish : MonoBehaviour
 		string wd_st = lvl_param.scores.ToString();
 		// Moves the score plate right by 0.45 for each digit after the first. A score of 305 has
 		// three digits, giving 3 * 0.45 - 0.45 = 0.9.
-		float xx = (float)wd_st.Length * 0.45f - 0.45f;
+		float xx = wd_st.Length * 0.45f - 0.45f;
 		GameObject score_plashka_fin = GameObject.Find("score_plashka_fin");
 		score_plashka_fin.transform.position = new Vector3(xx, score_plashka_fin.transform.position.y, score_plashka_fin.transform.position.z);
 		int i = 0;
@@ -405,13 +377,13 @@ public class new_finish : MonoBehaviour
 			yield return new WaitForSeconds(0.05f);
 			// Digits are taken from the right, so score_fin_1 gets the last digit. For 305,
 			// score_fin_1 copies the sprite from s5, score_fin_2 from s0, and score_fin_3 from s3.
-			GameObject gameObject = GameObject.Find("s" + wd_st[wd_st.Length - (i + 1)]);
-			GameObject gameObject2 = GameObject.Find("score_fin_" + (i + 1));
+			GameObject digit = GameObject.Find("s" + wd_st[wd_st.Length - (i + 1)]);
+			GameObject score_fin = GameObject.Find("score_fin_" + (i + 1));
 			if (this.sound_vol == 1)
 			{
-				base.GetComponent<AudioSource>().PlayOneShot(this.numbers);
+				GetComponent<AudioSource>().PlayOneShot(this.numbers);
 			}
-			gameObject2.GetComponent<SpriteRenderer>().sprite = gameObject.GetComponent<SpriteRenderer>().sprite;
+			score_fin.GetComponent<SpriteRenderer>().sprite = digit.GetComponent<SpriteRenderer>().sprite;
 			i++;
 		}
 		GameObject blocker = GameObject.Find("blocker");
@@ -419,6 +391,5 @@ public class new_finish : MonoBehaviour
 		{
 			blocker.transform.localScale = new Vector2(0f, 0f);
 		}
-		yield break;
 	}
 }

@@ -39,18 +39,18 @@ public class save_friends_thx : MonoBehaviour
 		this.language = lvl_param.language;
 		Debug.Log("language = " + this.language);
 		PlayerPrefs.SetString("language", lvl_param.language);
-		Sprite sprite = (Sprite)Resources.Load(lvl_param.language + "/friends_fin/panda_txt", typeof(Sprite));
-		Sprite sprite2 = (Sprite)Resources.Load(this.language + "/friends_fin/sova_txt", typeof(Sprite));
-		Sprite sprite3 = (Sprite)Resources.Load(this.language + "/friends_fin/enot_txt", typeof(Sprite));
-		Sprite sprite4 = (Sprite)Resources.Load(this.language + "/friends_fin/kro_txt", typeof(Sprite));
-		Sprite sprite5 = (Sprite)Resources.Load(this.language + "/friends_fin/vydra_txt", typeof(Sprite));
-		this.panda_txt.GetComponent<SpriteRenderer>().sprite = sprite;
-		this.sova_txt.GetComponent<SpriteRenderer>().sprite = sprite2;
-		this.enot_txt.GetComponent<SpriteRenderer>().sprite = sprite3;
-		this.kro_txt.GetComponent<SpriteRenderer>().sprite = sprite4;
-		this.vydra_txt.GetComponent<SpriteRenderer>().sprite = sprite5;
+		Sprite panda_sprite = (Sprite)Resources.Load(lvl_param.language + "/friends_fin/panda_txt", typeof(Sprite));
+		Sprite sova_sprite = (Sprite)Resources.Load(this.language + "/friends_fin/sova_txt", typeof(Sprite));
+		Sprite enot_sprite = (Sprite)Resources.Load(this.language + "/friends_fin/enot_txt", typeof(Sprite));
+		Sprite kro_sprite = (Sprite)Resources.Load(this.language + "/friends_fin/kro_txt", typeof(Sprite));
+		Sprite vydra_sprite = (Sprite)Resources.Load(this.language + "/friends_fin/vydra_txt", typeof(Sprite));
+		this.panda_txt.GetComponent<SpriteRenderer>().sprite = panda_sprite;
+		this.sova_txt.GetComponent<SpriteRenderer>().sprite = sova_sprite;
+		this.enot_txt.GetComponent<SpriteRenderer>().sprite = enot_sprite;
+		this.kro_txt.GetComponent<SpriteRenderer>().sprite = kro_sprite;
+		this.vydra_txt.GetComponent<SpriteRenderer>().sprite = vydra_sprite;
 		Debug.Log("friends_fin");
 		// The block's x is 11 - level * 1.1. Level 10 gives 0, and level 20 gives -11.
-		this.fr_block.transform.position = new Vector3(11f - (float)lvl_param.lvl_to_play * 1.1f, this.fr_block.transform.position.y, this.fr_block.transform.position.z);
+		this.fr_block.transform.position = new Vector3(11f - lvl_param.lvl_to_play * 1.1f, this.fr_block.transform.position.y, this.fr_block.transform.position.z);
 	}
 }
