@@ -38,11 +38,11 @@ public class die : MonoBehaviour {
 
 
 
-        Transform clone1 = Instantiate(gold_star_1, transform.position, transform.rotation) as Transform;
-        Transform clone2 = Instantiate(gold_star_1, transform.position, transform.rotation) as Transform;
-        Transform clone3 = Instantiate(gold_star_1, transform.position, transform.rotation) as Transform;
-        Transform clone4 = Instantiate(gold_star_1, transform.position, transform.rotation) as Transform;
-        Transform clone5 = Instantiate(gold_star_1, transform.position, transform.rotation) as Transform;
+        Instantiate(gold_star_1, transform.position, transform.rotation);
+        Instantiate(gold_star_1, transform.position, transform.rotation);
+        Instantiate(gold_star_1, transform.position, transform.rotation);
+        Instantiate(gold_star_1, transform.position, transform.rotation);
+        Instantiate(gold_star_1, transform.position, transform.rotation);
         Destroy(gameObject);
 
     }

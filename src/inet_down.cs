@@ -5,24 +5,24 @@ using Facebook;
 
 public class inet_down : MonoBehaviour {
 	
-	private float yy;
+	private float target_y;
 
 	void Start () {
 
-		yy=transform.position.y-1.8f;
-		StartCoroutine(bb());
+		target_y=transform.position.y-1.8f;
+		StartCoroutine(slide_back());
 	
 	}
 
 	void Update () {
 		
-		transform.position=Vector3.Lerp(transform.position,new Vector3(transform.position.x,yy,transform.position.z),Time.deltaTime*8);
+		transform.position=Vector3.Lerp(transform.position,new Vector3(transform.position.x,target_y,transform.position.z),Time.deltaTime*8);
 	
 	}
 
-	IEnumerator bb(){
+	IEnumerator slide_back(){
 		yield return new WaitForSeconds(5f);
-		yy=transform.position.y+1.8f;
+		target_y=transform.position.y+1.8f;
 				yield return new WaitForSeconds(5f);
 		Destroy(this);
 	}

@@ -5,11 +5,11 @@ using System.Collections.Generic;
 public class level_map : MonoBehaviour {
 
 	public GameObject map_pop, lvl_item, lvl_item2, back_blue;
-	private float x, x1, x2, xn1;
+	private float press_y, pointer_y, drag, xn_at_press;
 	public static float xn;
 	private int speed;
 	public ray Ray;
-	private float aa;
+	private float alpha;
 
 	void Start () {
 
@@ -17,7 +17,7 @@ public class level_map : MonoBehaviour {
 		back_blue = GameObject.Find("back_blue");
 		back_blue.transform.position = new Vector3(4.259409f,25,back_blue.transform.position.z);
 		xn=-4.2f;
-		aa=0;
+		alpha=0;
 		speed=5;
 
 	}
@@ -26,17 +26,17 @@ public class level_map : MonoBehaviour {
 
 		if(Input.GetMouseButtonDown(0))
 		{
-			x=Input.mousePosition.y;
-			Debug.Log("x = "+x);
-			xn1=xn;
+			press_y=Input.mousePosition.y;
+			Debug.Log("x = "+press_y);
+			xn_at_press=xn;
 		}
 		
 		if(Input.GetMouseButton(0))
 		{
-			x1=Input.mousePosition.y;
-			x2=x1-x;
+			pointer_y=Input.mousePosition.y;
+			drag=pointer_y-press_y;
 
-			xn=xn1+x2/30;
+			xn=xn_at_press+drag/30;
 		}
 		if(xn>-2.2f){xn=-2.2f;}
 		if(xn<-43f){xn=-43f;}
@@ -52,10 +52,10 @@ public class level_map : MonoBehaviour {
 
 		back_blue.transform.position=Vector3.Lerp(back_blue.transform.position,new Vector3(back_blue.transform.position.x,xn,back_blue.transform.position.z),Time.deltaTime*speed);
 
-		if(aa<1){
-		aa=aa+0.01f;
-			back_blue.renderer.material.color=new Color(back_blue.renderer.material.color.r,back_blue.renderer.material.color.g,back_blue.renderer.material.color.b,aa);
-		}else if(aa>1){aa=1;}
+		if(alpha<1){
+		alpha=alpha+0.01f;
+			back_blue.renderer.material.color=new Color(back_blue.renderer.material.color.r,back_blue.renderer.material.color.g,back_blue.renderer.material.color.b,alpha);
+		}else if(alpha>1){alpha=1;}
 
 	}
 
@@ -64,9 +64,9 @@ public class level_map : MonoBehaviour {
 		Destroy(this);
 	}
 
-	public static void xn_lvl(int ll){
+	public static void xn_lvl(int level){
 
-		if(ll>40){xn=-42;}else if(ll>30){xn=-32;}else if(ll>20){xn=-22;}else if(ll>10){xn=-12;}
+		if(level>40){xn=-42;}else if(level>30){xn=-32;}else if(level>20){xn=-22;}else if(level>10){xn=-12;}
 
 	}
 

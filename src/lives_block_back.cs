@@ -5,11 +5,11 @@ using System.Collections.Generic;
 public class lives_block_back : MonoBehaviour {
 
 
-	private float yy;
+	private float target_y;
 
 	void Start () {
 	
-		if(transform.position.y==4.6f){yy=transform.position.y+1.6f;
+		if(transform.position.y==4.6f){target_y=transform.position.y+1.6f;
 		}else{Destroy(this);}
 		StartCoroutine(kill());
 
@@ -17,12 +17,12 @@ public class lives_block_back : MonoBehaviour {
 
 	void Update () {
 		
-		transform.position=Vector3.Lerp(transform.position,new Vector3(transform.position.x,yy,transform.position.z),Time.deltaTime*8);
+		transform.position=Vector3.Lerp(transform.position,new Vector3(transform.position.x,target_y,transform.position.z),Time.deltaTime*8);
 	}
 
 	IEnumerator kill(){
 		yield return new WaitForSeconds(1f);
-		transform.position=new Vector3(transform.position.x,yy,transform.position.z);
+		transform.position=new Vector3(transform.position.x,target_y,transform.position.z);
 		Destroy(this);
 	}
 }

@@ -10,15 +10,13 @@ public class pre_loader_shop : MonoBehaviour
 {
 	private void Start()
 	{
-		base.StartCoroutine(this.level());
+		StartCoroutine(this.level());
 	}
 
 	private IEnumerator level()
 	{
 		yield return new WaitForSeconds(1f);
-		AsyncOperation async = Application.LoadLevelAsync(4);
-		yield return async;
+		yield return Application.LoadLevelAsync(4);
 		Application.LoadLevel(4);
-		yield break;
 	}
 }
