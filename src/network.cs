@@ -92,8 +92,8 @@ public class network : MonoBehaviour {
 	{
 	}
 
-	public static void move_pic(int aa){
-		if(aa==1){cubeFace.AddComponent("menu_in");}else{cubeFace.AddComponent("menu_out");}
+	public static void move_pic(int show){
+		if(show==1){cubeFace.AddComponent("menu_in");}else{cubeFace.AddComponent("menu_out");}
 	}
 
 }
