@@ -78,7 +78,6 @@ public class menu_ray : MonoBehaviour {
         if (vol == 1){
 			GetComponent<AudioSource>().clip = main_music;
 			GetComponent<AudioSource>().Play();
-			GameObject volume = GameObject.Find("volume");
 		}else{
 			GetComponent<AudioSource>().Stop();
 		}
@@ -136,7 +135,7 @@ public class menu_ray : MonoBehaviour {
 		// without stacking copies.
 		GameObject parse1 = GameObject.Find ("parse(Clone)");
 		if (parse1 == null) {
-			Transform parse2 = Instantiate (parse, new Vector3 (0, 20, -2), transform.rotation) as Transform;
+			Instantiate (parse, new Vector3 (0, 20, -2), transform.rotation);
 		}
 
 		lives_buster ();
@@ -270,7 +269,6 @@ public class menu_ray : MonoBehaviour {
 			sec2.GetComponent<SpriteRenderer> ().sprite = ssec1.GetComponent<SpriteRenderer> ().sprite;
 			// Seconds under 10 get a leading t0, as the minutes do.
 			if (ffs > 9) {
-				string sec_2 = ffs.ToString ();
 				string ss1 = sec [sec.Length-2].ToString();
 				GameObject ssec2 = GameObject.Find ("t" + ss1);
 				sec1.GetComponent<SpriteRenderer> ().sprite = ssec2.GetComponent<SpriteRenderer> ().sprite;
@@ -285,7 +283,6 @@ public class menu_ray : MonoBehaviour {
 			min2.GetComponent<SpriteRenderer> ().sprite = mmin1.GetComponent<SpriteRenderer> ().sprite;
 			// Minutes under 10 get a leading t0 so the clock always shows two minute digits.
 			if (ffm > 9) {
-				string min_2 = ffm.ToString ();
 				string mm1 = min [min.Length-2].ToString();
 				GameObject mmin2 = GameObject.Find ("t" + mm1);
 				min1.GetComponent<SpriteRenderer> ().sprite = mmin2.GetComponent<SpriteRenderer> ().sprite;
@@ -576,7 +573,7 @@ public class menu_ray : MonoBehaviour {
 
     private void faq_close()
     {
-        Transform menu_pop_clone = Instantiate(menu_pop, new Vector3(transform.position.x, transform.position.y, -2), transform.rotation) as Transform;
+        Instantiate(menu_pop, new Vector3(transform.position.x, transform.position.y, -2), transform.rotation);
         GameObject friends_inst = GameObject.Find("faq");
         Debug.Log("dd");
         if (friends_inst != null) Destroy(friends_inst);
@@ -584,7 +581,7 @@ public class menu_ray : MonoBehaviour {
         lang();
     }
     private void faq_fc(){
-		Transform faq_clone = Instantiate(faq, new Vector3(transform.position.x, transform.position.y, -2), transform.rotation) as Transform;
+		Instantiate(faq, new Vector3(transform.position.x, transform.position.y, -2), transform.rotation);
 		GameObject menu_pop = GameObject.Find("menu_pop");
             Debug.Log("dd");
 		if (menu_pop != null) Destroy(menu_pop);
@@ -600,7 +597,7 @@ public class menu_ray : MonoBehaviour {
 
 	private void friends_fc(){
 		if (sound_vol == 1)GetComponent<AudioSource>().PlayOneShot(button);
-		Transform friends_clone = Instantiate(friends, new Vector3(transform.position.x, transform.position.y, -2), transform.rotation) as Transform;
+		Instantiate(friends, new Vector3(transform.position.x, transform.position.y, -2), transform.rotation);
 		friends_cs.lvled (lvl1);
 	}
 
@@ -654,10 +651,8 @@ public class menu_ray : MonoBehaviour {
 
 		// On opening, the knob always starts in the off position. It is moved only when vibro is
 		// on, since the prefab is built in the off state.
-		Transform menu_pop_clone = Instantiate(menu_pop, new Vector3(transform.position.x, transform.position.y, -5), transform.rotation) as Transform;
-		GameObject tuner_1 = GameObject.Find ("tuner_1");
+		Instantiate(menu_pop, new Vector3(transform.position.x, transform.position.y, -5), transform.rotation);
 		GameObject tuner_2 = GameObject.Find ("tuner_2");
-		GameObject orb_tuner_1 = GameObject.Find ("orb_tuner_1");
 		GameObject orb_tuner_2 = GameObject.Find ("orb_tuner_2");
 
 		if (vibro == 1) {
@@ -727,7 +722,7 @@ public class menu_ray : MonoBehaviour {
 
 	private void volume(){
 		if (sound_vol == 1)GetComponent<AudioSource>().PlayOneShot(button);
-		Transform menu_pop_clone = Instantiate(menu_pop_volume, new Vector3(transform.position.x, transform.position.y, -2), transform.rotation) as Transform;
+		Instantiate(menu_pop_volume, new Vector3(transform.position.x, transform.position.y, -2), transform.rotation);
 		// Time is paused while this popup is open; vol_x is the path that resumes it.
 		Time.timeScale = 0;
 

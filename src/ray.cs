@@ -224,7 +224,6 @@ public class ray : MonoBehaviour
 	        	audio.clip = main_music;
 	        	audio.Play();
 	        	
-	        	GameObject sss = GameObject.Find("volume");
 	        }
 	        else
 	        {
@@ -498,7 +497,7 @@ public class ray : MonoBehaviour
 			      	{
 			      		hidden=1f;
 			      		
-			      		Transform schet = Instantiate(menu_pop, new Vector3(transform.position.x, transform.position.y, -5f), transform.rotation) as Transform;
+			      		Instantiate(menu_pop, new Vector3(transform.position.x, transform.position.y, -5f), transform.rotation);
 			      		
 			      		menu_open=4;
 			      		
@@ -518,9 +517,7 @@ public class ray : MonoBehaviour
 			      		{
 			      			GameObject sss0 = GameObject.Find("social_facebook");
 							
-							GameObject sss = GameObject.Find("social_vk");
 							
-							GameObject sss2 = GameObject.Find("social_OK");
 							sss0.renderer.material.color = new Color(1f, 1f, 1f, 0.2f);
 							network.move_pic(1);
 			      		}
@@ -545,7 +542,7 @@ public class ray : MonoBehaviour
 			if(hit.collider.name == "faq_button")
 			{
 				menu_open=6;
-				Transform schet = Instantiate(faq, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation) as Transform;
+				Instantiate(faq, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation);
 				GameObject lll = GameObject.Find("menu_pop_2");
 				
 				Debug.Log("dd");
@@ -588,7 +585,7 @@ public class ray : MonoBehaviour
       					
       					if(hit.collider.name != "faq_button")
 		      			{
-	      					Transform schet = Instantiate(menu_pop_2, new Vector3(transform.position.x, transform.position.y, -5f), transform.rotation) as Transform;
+	      					Instantiate(menu_pop_2, new Vector3(transform.position.x, transform.position.y, -5f), transform.rotation);
 		      				Debug.Log("aaaa");
 		      				menu_open=3;
 		      				
@@ -728,7 +725,7 @@ public class ray : MonoBehaviour
 			
 			if(hit.collider.name == "achievements2")
 			{
-				Transform schet = Instantiate(friends, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation) as Transform;
+				Instantiate(friends, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation);
 				menu_open=7;
 				friends_cs.lvled(lvl1);
 			}
@@ -776,7 +773,7 @@ public class ray : MonoBehaviour
 			      	{
 			      		hidden=1f;
 			      		
-			      		Transform schet = Instantiate(menu_pop, new Vector3(transform.position.x, transform.position.y, -5f), transform.rotation) as Transform;
+			      		Instantiate(menu_pop, new Vector3(transform.position.x, transform.position.y, -5f), transform.rotation);
 			      		
 			      		menu_open=4;
 			      		
@@ -820,7 +817,7 @@ public class ray : MonoBehaviour
 			      		
 			      		hidden=1f;
 			      		
-			      		Transform schet = Instantiate(menu_pop, new Vector3(transform.position.x, transform.position.y, -5f), transform.rotation) as Transform;
+			      		Instantiate(menu_pop, new Vector3(transform.position.x, transform.position.y, -5f), transform.rotation);
 			      		
 			      		menu_open=4;
 			      		
@@ -921,7 +918,7 @@ public class ray : MonoBehaviour
 					audio.PlayOneShot(on_pause);
 				}
 				
-				Transform menu_pop_volume0 = Instantiate(menu_pop_volume, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation) as Transform;
+				Instantiate(menu_pop_volume, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation);
 				
 				menu_open=5;
 				
@@ -1746,8 +1743,6 @@ public class ray : MonoBehaviour
 		
 		yield return new WaitForSeconds(0.2f);
 		
-		float x = 0;
-		float y = -1;
 		
 		yield return new WaitForSeconds(0.1f);
 		
@@ -1770,7 +1765,7 @@ public class ray : MonoBehaviour
 		
 		if(lvl1 < 10 )
 		{
-			Transform schet2 = Instantiate(first_map, new Vector3(transform.position.x, transform.position.y, -5f), transform.rotation) as Transform;
+			Instantiate(first_map, new Vector3(transform.position.x, transform.position.y, -5f), transform.rotation);
 			
 			menu_open=999;
 		}
@@ -1844,13 +1839,13 @@ public class ray : MonoBehaviour
 			
 			if(play_lvl != 10 && play_lvl != 20 && play_lvl != 30 && play_lvl != 40 && play_lvl != 50)
 			{
-				Transform schet = Instantiate(menu_pop_start, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation) as Transform;
+				Instantiate(menu_pop_start, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation);
 			
 				start_game_pop_numers.intes(round_time, round_score, round_steps, play_lvl);
 			}
 			else
 			{
-				Transform schet = Instantiate(menu_pop_save_friends, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation) as Transform;
+				Instantiate(menu_pop_save_friends, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation);
 			
 				start_game_pop_numers.intes(round_time, round_score, round_steps, play_lvl);
 				
@@ -1957,8 +1952,6 @@ public class ray : MonoBehaviour
 				place="score";
 			}
 			
-			GameObject st_game = GameObject.Find("st_game");
-			GameObject st_game2 = GameObject.Find("st_game2");
 			
 			yield return new WaitForSeconds(0.9f);
 			
@@ -2031,7 +2024,7 @@ public class ray : MonoBehaviour
 		
 		if (menu_pop_fin_test == null)
 		{
-			Transform schet = Instantiate(menu_pop_fin, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation) as Transform;
+			Instantiate(menu_pop_fin, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation);
 		}
 		
 		
@@ -2111,7 +2104,7 @@ public class ray : MonoBehaviour
 				if(scores > round_score)
 				{
 					Debug.Log("boss_lvl_2, play_lvl = "+play_lvl);
-					Transform schet = Instantiate(friends_save, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation) as Transform;
+					Instantiate(friends_save, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation);
 					
 					GameObject fr_block = GameObject.Find("fr_block");
 					
@@ -2600,7 +2593,6 @@ public class ray : MonoBehaviour
 				{
 					blockx = GameObject.Find("first_row_block");
 				
-					GameObject block2 = blockx;
 					
 					GameObject block_z2=GameObject.Find("block"+xx1+"_"+(-yy1+border));
 					block_z2.AddComponent("block_down");
@@ -2811,7 +2803,7 @@ public class ray : MonoBehaviour
 		
 		if(play_lvl != 10 && play_lvl != 20 && play_lvl != 30 && play_lvl != 40 && play_lvl != 50 )
 		{
-			Transform schet = Instantiate(menu_pop_start, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation) as Transform;
+			Instantiate(menu_pop_start, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation);
 		
 			start_game_pop_numers.intes(round_time, round_score, round_steps, play_lvl);
 			
@@ -2819,7 +2811,7 @@ public class ray : MonoBehaviour
 		}
 		else
 		{
-			Transform schet = Instantiate(menu_pop_save_friends, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation) as Transform;
+			Instantiate(menu_pop_save_friends, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation);
 		
 			start_game_pop_numers.intes(round_time, round_score, round_steps, play_lvl);
 			
@@ -3058,7 +3050,6 @@ public class ray : MonoBehaviour
 		volume.transform.localScale = new Vector3(0f, 0f, 0f);
 		pause.transform.localScale = new Vector3(0f, 0f, 0f);
 		
-		GameObject forest2 = GameObject.Find("Forest2");
 		
 		GameObject vetki_niz = GameObject.Find("vetki_niz");
 		GameObject vetki_verh = GameObject.Find("vetki_verh");
@@ -3462,7 +3453,7 @@ public class ray : MonoBehaviour
 			
 				paused = true;
 				
-				Transform schet = Instantiate(menu_pop_2, new Vector3(transform.position.x, transform.position.y, -5f), transform.rotation) as Transform;
+				Instantiate(menu_pop_2, new Vector3(transform.position.x, transform.position.y, -5f), transform.rotation);
 				
 				menu_open=3;
 				
@@ -3584,7 +3575,7 @@ public class ray : MonoBehaviour
 					
 					if (scores > 0)
 					{
-					 	Transform schet = Instantiate(menu_pop_arcade_fin, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation) as Transform;
+					 	Instantiate(menu_pop_arcade_fin, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation);
 					 	menu_open=2;
 					}
 					else

@@ -182,7 +182,6 @@ public class score_numbers : MonoBehaviour {
 	
 	IEnumerator fin() {
 		yield return new WaitForSeconds(1.3f);
-		GameObject menu_pop_fin = GameObject.Find("menu_pop_fin");
 
 		
 		
