@@ -574,9 +574,9 @@ public class menu_ray : MonoBehaviour {
     private void faq_close()
     {
         Instantiate(menu_pop, new Vector3(transform.position.x, transform.position.y, -2), transform.rotation);
-        GameObject friends_inst = GameObject.Find("faq");
+        GameObject faq_clone = GameObject.Find("faq");
         Debug.Log("dd");
-        if (friends_inst != null) Destroy(friends_inst);
+        if (faq_clone != null) Destroy(faq_clone);
         if (sound_vol == 1) GetComponent<AudioSource>().PlayOneShot(button);
         lang();
     }
@@ -667,8 +667,8 @@ public class menu_ray : MonoBehaviour {
 		// The volume popup stops time, so closing it has to restore timeScale to 1, or
 		// WaitForSeconds timers stay frozen.
 		Time.timeScale = 1;
-		GameObject menu_pop = GameObject.Find("menu_pop_volume");
-		Destroy(menu_pop);
+		GameObject menu_pop_volume_clone = GameObject.Find("menu_pop_volume");
+		Destroy(menu_pop_volume_clone);
 		if (sound_vol == 1)GetComponent<AudioSource>().PlayOneShot(button);
 	}
 		

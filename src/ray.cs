@@ -343,22 +343,22 @@ public class ray : MonoBehaviour
 				back_to_main();
 			}
 			
-			GameObject volume0 = GameObject.Find("menu_pop_volume");
-			if (volume0 != null)
+			GameObject menu_pop_volume_clone = GameObject.Find("menu_pop_volume");
+			if (menu_pop_volume_clone != null)
 			{
 				 close_vol();
 			}
 			
-			GameObject fr0 = GameObject.Find("menu_pop_save_friends");
-			if (fr0 != null)
+			GameObject menu_pop_save_friends_clone = GameObject.Find("menu_pop_save_friends");
+			if (menu_pop_save_friends_clone != null)
 			{
-				 Destroy(fr0);
+				 Destroy(menu_pop_save_friends_clone);
 			}
 			
-			GameObject fr22 = GameObject.Find("friends");
-			if (fr22 != null)
+			GameObject friends_clone = GameObject.Find("friends");
+			if (friends_clone != null)
 			{
-				 Destroy(fr22);
+				 Destroy(friends_clone);
 			}
 		 }
 		 
@@ -515,17 +515,17 @@ public class ray : MonoBehaviour
 			      		
 			      		if (soc == 1)
 			      		{
-			      			GameObject sss0 = GameObject.Find("social_facebook");
+			      			GameObject social_facebook = GameObject.Find("social_facebook");
 							
 							
-							sss0.renderer.material.color = new Color(1f, 1f, 1f, 0.2f);
+							social_facebook.renderer.material.color = new Color(1f, 1f, 1f, 0.2f);
 							network.move_pic(1);
 			      		}
 			      		
 			      		if (PlayerPrefs.GetInt("facebook") == 0)
 						{
-							GameObject sss = GameObject.Find("social_facebook");
-							sss.renderer.enabled = true;
+							GameObject social_facebook = GameObject.Find("social_facebook");
+							social_facebook.renderer.enabled = true;
 						}
 						else
 						{
@@ -543,13 +543,13 @@ public class ray : MonoBehaviour
 			{
 				menu_open=6;
 				Instantiate(faq, new Vector3(transform.position.x, transform.position.y, -2f), transform.rotation);
-				GameObject lll = GameObject.Find("menu_pop_2");
+				GameObject menu_pop_2_clone = GameObject.Find("menu_pop_2");
 				
 				Debug.Log("dd");
 				
-				if(lll != null)
+				if(menu_pop_2_clone != null)
 				{
-				 	Destroy(lll);
+				 	Destroy(menu_pop_2_clone);
 				}
 			}
 			
@@ -572,16 +572,16 @@ public class ray : MonoBehaviour
 				
 				if(paused == false)
       				{
-      					GameObject x0 = GameObject.Find("menu_pop");
-      					Destroy(x0); 
+      					GameObject menu_pop_clone = GameObject.Find("menu_pop");
+      					Destroy(menu_pop_clone); 
       					hidden=-1f;
       					
 					network.move_pic(2);
       				}
       				else
       				{
-      					GameObject x0 = GameObject.Find("menu_pop");
-      					Destroy(x0);
+      					GameObject menu_pop_clone = GameObject.Find("menu_pop");
+      					Destroy(menu_pop_clone);
       					
       					if(hit.collider.name != "faq_button")
 		      			{
@@ -621,8 +621,8 @@ public class ray : MonoBehaviour
 				StartCoroutine(square_fc(0f, false));
 				Debug.Log(" square_fc 6");
 				
-				GameObject aaa = GameObject.Find("menu_pop_2");
-      				Destroy(aaa);
+				GameObject menu_pop_2_clone = GameObject.Find("menu_pop_2");
+      				Destroy(menu_pop_2_clone);
       				
       				menu_open=0;
       				Debug.Log("menu_open 2");
@@ -643,16 +643,16 @@ public class ray : MonoBehaviour
 			{
 				if (game_is != "Arcade" && lives > 0)
 				{
-      					GameObject aaa = GameObject.Find("menu_pop_fin");
-      					Destroy(aaa);
+      					GameObject menu_pop_fin_clone = GameObject.Find("menu_pop_fin");
+      					Destroy(menu_pop_fin_clone);
       					
       					menu_open=0;
       					Debug.Log("menu_open 3");
       					
 					StartCoroutine(restarted());
 					
-					GameObject aaaa = GameObject.Find("lives_block");
-					aaaa.AddComponent("lives_block_back");
+					GameObject lives_block_object = GameObject.Find("lives_block");
+					lives_block_object.AddComponent("lives_block_back");
 					Debug.Log("rate");
 					
 					StartCoroutine(menu_start_arcade());
@@ -676,12 +676,12 @@ public class ray : MonoBehaviour
 				{
 					StartCoroutine(replay_fc(false));
 					
-					GameObject aaa = GameObject.Find("menu_pop_arcade_fin");
+					GameObject menu_pop_arcade_fin_clone = GameObject.Find("menu_pop_arcade_fin");
 					
-					if(aaa != null)
+					if(menu_pop_arcade_fin_clone != null)
 					{
 					 	scores=0f;
-					 	Destroy(aaa);
+					 	Destroy(menu_pop_arcade_fin_clone);
 					 	hidden=1; 
         					finished2 = false;
         					
@@ -692,12 +692,12 @@ public class ray : MonoBehaviour
 						finished2 = false;
 					}
 					
-					GameObject aaa1 = GameObject.Find("menu_pop_2");
+					GameObject menu_pop_2_clone = GameObject.Find("menu_pop_2");
 					
-					if(aaa1 != null)
+					if(menu_pop_2_clone != null)
 					{
 						scores=0f;
-						Destroy(aaa1);
+						Destroy(menu_pop_2_clone);
 						paused = false;
 						
 						menu_open=0;
@@ -782,14 +782,14 @@ public class ray : MonoBehaviour
 			      		
 			      		if (soc == 1)
 			      		{
-			      			GameObject sss0 = GameObject.Find("social_facebook");
+			      			GameObject social_facebook = GameObject.Find("social_facebook");
 							
-							GameObject sss = GameObject.Find("social_vk");
+							GameObject social_vk = GameObject.Find("social_vk");
 							
-							GameObject sss2 = GameObject.Find("social_OK");
-							sss2.renderer.material.color = new Color(1f, 1f, 1f, 0.2f);
-							sss.renderer.material.color = new Color(1f, 1f, 1f, 0.2f);
-							sss0.renderer.material.color = new Color(1f, 1f, 1f, 0.2f);
+							GameObject social_OK = GameObject.Find("social_OK");
+							social_OK.renderer.material.color = new Color(1f, 1f, 1f, 0.2f);
+							social_vk.renderer.material.color = new Color(1f, 1f, 1f, 0.2f);
+							social_facebook.renderer.material.color = new Color(1f, 1f, 1f, 0.2f);
 			      		}
 			      		
 			      		
@@ -797,8 +797,8 @@ public class ray : MonoBehaviour
 			      		{
 		      				pause_back.transform.position = new Vector3(pause_back.transform.position.x , 8.2f, pause_back.transform.position.z);
 			      		
-		      				GameObject fff = GameObject.Find("faq");
-		      				Destroy(fff);
+		      				GameObject faq_clone = GameObject.Find("faq");
+		      				Destroy(faq_clone);
 		      				
 		      				menu_open=4;
 		              				
@@ -826,14 +826,14 @@ public class ray : MonoBehaviour
 			      		
 			      		if (soc == 1)
 			      		{
-			      			GameObject sss0 = GameObject.Find("social_facebook");
+			      			GameObject social_facebook = GameObject.Find("social_facebook");
 							
-							GameObject sss = GameObject.Find("social_vk");
+							GameObject social_vk = GameObject.Find("social_vk");
 							
-							GameObject sss2 = GameObject.Find("social_OK");
-							sss2.renderer.material.color = new Color(1f, 1f, 1f, 0.2f);
-							sss.renderer.material.color = new Color(1f, 1f, 1f, 0.2f);
-							sss0.renderer.material.color = new Color(1f, 1f, 1f, 0.2f);
+							GameObject social_OK = GameObject.Find("social_OK");
+							social_OK.renderer.material.color = new Color(1f, 1f, 1f, 0.2f);
+							social_vk.renderer.material.color = new Color(1f, 1f, 1f, 0.2f);
+							social_facebook.renderer.material.color = new Color(1f, 1f, 1f, 0.2f);
 							
 			      		}
 			      		
@@ -842,8 +842,8 @@ public class ray : MonoBehaviour
 			      		{
 		      				pause_back.transform.position = new Vector3(pause_back.transform.position.x , -8.2f, pause_back.transform.position.z);
 			      		
-		      				GameObject fff = GameObject.Find("faq");
-		      				Destroy(fff);
+		      				GameObject faq_clone = GameObject.Find("faq");
+		      				Destroy(faq_clone);
 		      				
 		      				menu_open=4;
 		      				Debug.Log("menu_open 5");
@@ -862,8 +862,8 @@ public class ray : MonoBehaviour
 			      			orb_tuner_1 = GameObject.Find("orb_tuner_1");
 			      			orb_tuner_2 = GameObject.Find("orb_tuner_2");
 			      		
-			      			GameObject x0 = GameObject.Find("menu_pop_2");
-      						Destroy(x0);
+			      			GameObject menu_pop_2_clone = GameObject.Find("menu_pop_2");
+      						Destroy(menu_pop_2_clone);
       					
 			      		pause_back.AddComponent("drop_some_object");
 			      	}
@@ -883,8 +883,8 @@ public class ray : MonoBehaviour
 			
 			if(hit.collider.name == "map")
 			{
-				GameObject aaa = GameObject.Find("menu_pop_fin");
-				Destroy(aaa);
+				GameObject menu_pop_fin_clone = GameObject.Find("menu_pop_fin");
+				Destroy(menu_pop_fin_clone);
 				
 				menu_open=0;
 				Debug.Log("menu_open 7");
@@ -1066,11 +1066,11 @@ public class ray : MonoBehaviour
 			
 			if(hit.collider.name == "close_fr_save")
 			{
-				GameObject fff = GameObject.Find("friends_save");
+				GameObject friends_save_clone = GameObject.Find("friends_save");
 				
 				GameObject next_lvl = GameObject.Find("win_e");
 				
-				if(fff != null)
+				if(friends_save_clone != null)
 				{
 					if (play_lvl==51)
 					{
@@ -1082,7 +1082,7 @@ public class ray : MonoBehaviour
 						
 						if(finale_2.renderer.enabled)
 						{
-							Destroy(fff);
+							Destroy(friends_save_clone);
 							
 							menu_open=0;
 							Debug.Log("menu_open 9.1");
@@ -1100,7 +1100,7 @@ public class ray : MonoBehaviour
 					}
 					else
 					{
-						Destroy(fff);
+						Destroy(friends_save_clone);
 						
 						menu_open=0;
 						Debug.Log("menu_open 9.1");
@@ -1486,21 +1486,21 @@ public class ray : MonoBehaviour
 		}
 		else
 		{
-			GameObject sss1 = GameObject.Find("score1");
-			GameObject sss2 = GameObject.Find("score2");
-			GameObject sss3 = GameObject.Find("score3");
-			GameObject sss4 = GameObject.Find("score4");
-			GameObject sss5 = GameObject.Find("score5");
-			GameObject sss6 = GameObject.Find("score6");
-			GameObject sss7 = GameObject.Find("score7");
+			GameObject score1 = GameObject.Find("score1");
+			GameObject score2 = GameObject.Find("score2");
+			GameObject score3 = GameObject.Find("score3");
+			GameObject score4 = GameObject.Find("score4");
+			GameObject score5 = GameObject.Find("score5");
+			GameObject score6 = GameObject.Find("score6");
+			GameObject score7 = GameObject.Find("score7");
 			
-			sss1.GetComponent<SpriteRenderer>().sprite = null;
-			sss2.GetComponent<SpriteRenderer>().sprite = null;
-			sss3.GetComponent<SpriteRenderer>().sprite = null;
-			sss4.GetComponent<SpriteRenderer>().sprite = null;
-			sss5.GetComponent<SpriteRenderer>().sprite = null;
-			sss6.GetComponent<SpriteRenderer>().sprite = null;
-			sss7.GetComponent<SpriteRenderer>().sprite = null;
+			score1.GetComponent<SpriteRenderer>().sprite = null;
+			score2.GetComponent<SpriteRenderer>().sprite = null;
+			score3.GetComponent<SpriteRenderer>().sprite = null;
+			score4.GetComponent<SpriteRenderer>().sprite = null;
+			score5.GetComponent<SpriteRenderer>().sprite = null;
+			score6.GetComponent<SpriteRenderer>().sprite = null;
+			score7.GetComponent<SpriteRenderer>().sprite = null;
 		}
 		
 		
@@ -1647,13 +1647,13 @@ public class ray : MonoBehaviour
 		
 		if(gameObject.GetComponent<score_challenge>() == null)
 		{
-			GameObject stpn1 = GameObject.Find("step_number_1");
-			GameObject stpn2 = GameObject.Find("step_number_2");
+			GameObject step_number_1 = GameObject.Find("step_number_1");
+			GameObject step_number_2 = GameObject.Find("step_number_2");
 			
 			GameObject square = GameObject.Find("square");
 			
-			stpn1.GetComponent<SpriteRenderer>().sprite = square.GetComponent<SpriteRenderer>().sprite;
-			stpn2.GetComponent<SpriteRenderer>().sprite = square.GetComponent<SpriteRenderer>().sprite;
+			step_number_1.GetComponent<SpriteRenderer>().sprite = square.GetComponent<SpriteRenderer>().sprite;
+			step_number_2.GetComponent<SpriteRenderer>().sprite = square.GetComponent<SpriteRenderer>().sprite;
 			
 			if(gameObject.GetComponent<time_attack>() == null)
 			{
@@ -2211,11 +2211,11 @@ public class ray : MonoBehaviour
 			
 			int rr1 = 0;
 			
-			GameObject aaa00 = GameObject.Find("star_anim");
+			GameObject star_anim_template = GameObject.Find("star_anim");
 			
 			while(rr1 < 20)
 			{
-				Instantiate(aaa00, new Vector3(2.548108f, -2.416673f, 0f) , Quaternion.identity);
+				Instantiate(star_anim_template, new Vector3(2.548108f, -2.416673f, 0f) , Quaternion.identity);
 				rr1++;
 			}
 		}
@@ -2237,11 +2237,11 @@ public class ray : MonoBehaviour
 			
 			int rr1 = 0;
 			
-			GameObject aaa00 = GameObject.Find("star_anim");
+			GameObject star_anim_template = GameObject.Find("star_anim");
 			
 			while(rr1 < 20)
 			{
-				Instantiate(aaa00, new Vector3(4.541078f, -2.089957f, 0f) , Quaternion.identity);
+				Instantiate(star_anim_template, new Vector3(4.541078f, -2.089957f, 0f) , Quaternion.identity);
 				rr1++;
 			}
 		}
@@ -2264,11 +2264,11 @@ public class ray : MonoBehaviour
 			
 			int rr1 = 0;
 			
-			GameObject aaa00 = GameObject.Find("star_anim");
+			GameObject star_anim_template = GameObject.Find("star_anim");
 			
 			while(rr1 < 20)
 			{
-				Instantiate(aaa00, new Vector3(6.523157f, -2.416673f, 0f) , Quaternion.identity);
+				Instantiate(star_anim_template, new Vector3(6.523157f, -2.416673f, 0f) , Quaternion.identity);
 				rr1++;
 			}
 		}
@@ -3567,9 +3567,9 @@ public class ray : MonoBehaviour
 			{
 				
 				
-				GameObject aaa1 = GameObject.Find("menu_pop_arcade_fin");
+				GameObject menu_pop_arcade_fin_clone = GameObject.Find("menu_pop_arcade_fin");
 			
-				if(aaa1 == null)
+				if(menu_pop_arcade_fin_clone == null)
 				{
 					finished2 = true;
 					
@@ -3737,8 +3737,8 @@ public class ray : MonoBehaviour
 				date_timer();
 			}
 			
-			GameObject x0 = GameObject.Find("menu_pop_2");
-      			Destroy(x0);
+			GameObject menu_pop_2_clone = GameObject.Find("menu_pop_2");
+      			Destroy(menu_pop_2_clone);
       			
       			menu_open=0;
       			Debug.Log("menu_open 10");
@@ -3799,10 +3799,10 @@ public class ray : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("facebook", 1);
 		
-		GameObject sss = GameObject.Find("social_facebook");
+		GameObject social_facebook = GameObject.Find("social_facebook");
 		GameObject fb2 = GameObject.Find("social_facebook_on");
 		
-		sss.renderer.enabled = false;
+		social_facebook.renderer.enabled = false;
 		fb2.renderer.enabled = true;
 	}
 	
@@ -3932,8 +3932,8 @@ public class ray : MonoBehaviour
 		
 		if(bb4 != null)
 		{
-			GameObject jok = GameObject.Find("joker");
-			bb4.GetComponent<SpriteRenderer>().sprite = jok.GetComponent<SpriteRenderer>().sprite;
+			GameObject joker_icon = GameObject.Find("joker");
+			bb4.GetComponent<SpriteRenderer>().sprite = joker_icon.GetComponent<SpriteRenderer>().sprite;
 			bb4.tag="col6";
 		}
 		
@@ -4008,8 +4008,8 @@ public class ray : MonoBehaviour
 				
 		if(hit.collider.name == "back_button")
 		{
-			GameObject x0 = GameObject.Find("menu_pop_2");
-      			Destroy(x0);
+			GameObject menu_pop_2_clone = GameObject.Find("menu_pop_2");
+      			Destroy(menu_pop_2_clone);
       			menu_open=0;
       			Debug.Log("menu_open 8");
       			
@@ -4024,17 +4024,17 @@ public class ray : MonoBehaviour
 		
 		if(hit.collider.name == "back_button_fin")
 		{
-			GameObject x0 = GameObject.Find("menu_pop_fin");
-			GameObject y0 = GameObject.Find("menu_pop_arcade_fin");
-			if(x0 != null)
+			GameObject menu_pop_fin_clone = GameObject.Find("menu_pop_fin");
+			GameObject menu_pop_arcade_fin_clone = GameObject.Find("menu_pop_arcade_fin");
+			if(menu_pop_fin_clone != null)
 			{
-				Destroy(x0);
+				Destroy(menu_pop_fin_clone);
 				menu_open=0;
 			}
 			
-			if(y0 != null)
+			if(menu_pop_arcade_fin_clone != null)
 			{
-				Destroy(y0); 
+				Destroy(menu_pop_arcade_fin_clone); 
 				menu_open=0;
 			}
 			
@@ -4074,8 +4074,8 @@ public class ray : MonoBehaviour
 	{
 		Time.timeScale=1f;
 		
-		GameObject x0 = GameObject.Find("menu_pop_volume");
-		Destroy(x0);
+		GameObject menu_pop_volume_clone = GameObject.Find("menu_pop_volume");
+		Destroy(menu_pop_volume_clone);
 		
 		menu_open=0;
       		Debug.Log("menu_open 7.5");

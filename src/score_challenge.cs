@@ -23,7 +23,7 @@ public class score_challenge : MonoBehaviour {
 	private int star2;
 	private int star3;
 	private int star_anim;
-	private GameObject aaa;
+	private GameObject star_anim_template;
 	public GameObject number_1;
 	public GameObject nn1;
 	public GameObject number_2;
@@ -40,9 +40,9 @@ public class score_challenge : MonoBehaviour {
 		round_scores = this.Ray.round_score;
 
 
-		GameObject bar_bluez = GameObject.Find("bar_blue");
+		GameObject bar_blue = GameObject.Find("bar_blue");
 		bar = GameObject.Find("bar");
-		bar.GetComponent<SpriteRenderer>().sprite = bar_bluez.GetComponent<SpriteRenderer>().sprite;
+		bar.GetComponent<SpriteRenderer>().sprite = bar_blue.GetComponent<SpriteRenderer>().sprite;
 		this.mask_1 = GameObject.Find("mask_1");
 		this.mask_2 = GameObject.Find("mask_2");
 
@@ -70,7 +70,7 @@ public class score_challenge : MonoBehaviour {
 
 		this.star_anim = 0;
 
-		aaa = GameObject.Find("star_anim");
+		star_anim_template = GameObject.Find("star_anim");
 		number_1 = GameObject.Find("step_number_1");
 		number_2 = GameObject.Find("step_number_2");
 
@@ -131,7 +131,7 @@ public class score_challenge : MonoBehaviour {
 				this.star_anim = 3;
 				Debug.Log("animat 3");
 				for(int i = 0; i < 20; i++){
-					Instantiate(aaa, new Vector3(7.258554f,2.780378f,0f), Quaternion.identity);
+					Instantiate(star_anim_template, new Vector3(7.258554f,2.780378f,0f), Quaternion.identity);
 				}
 			}
 		} else if(Ray.scores > star2 || Ray.scores == star2){
@@ -140,7 +140,7 @@ public class score_challenge : MonoBehaviour {
 				this.star_anim = 2;
 				Debug.Log("animat 2");
 				for(int i = 0; i < 20; i++){
-					Instantiate(aaa, new Vector3(4.258554f,2.780378f,0f), Quaternion.identity);
+					Instantiate(star_anim_template, new Vector3(4.258554f,2.780378f,0f), Quaternion.identity);
 				}
 			}
 		} else if(Ray.scores > round_scores || Ray.scores == round_scores){
@@ -149,7 +149,7 @@ public class score_challenge : MonoBehaviour {
 				this.star_anim = 1;
 				Debug.Log("animat 1");
 				for(int i = 0; i < 20; i++){
-					Instantiate(aaa, new Vector3(1.258554f,2.780378f,0f), Quaternion.identity);
+					Instantiate(star_anim_template, new Vector3(1.258554f,2.780378f,0f), Quaternion.identity);
 				}
 			}
 		} else {

@@ -103,7 +103,7 @@ public class start_game_pop_numers : MonoBehaviour {
 			st_lst1 = level_st[level_st.Length-1]+"";
 			GameObject aa_l = GameObject.Find("xll"+st_lst1);
 
-			GameObject aa_d = GameObject.Find ("st_l_dots");
+			GameObject st_l_dots = GameObject.Find ("st_l_dots");
 
 			GameObject st_l_h1 = GameObject.Find ("st_l_h1");
 
@@ -111,7 +111,7 @@ public class start_game_pop_numers : MonoBehaviour {
 
 			st_l_2.GetComponent<SpriteRenderer>().sprite =null;
 
-			aa_d.transform.position = new Vector3(aa_d.transform.position.x-.25f , aa_d.transform.position.y, aa_d.transform.position.z);
+			st_l_dots.transform.position = new Vector3(st_l_dots.transform.position.x-.25f , st_l_dots.transform.position.y, st_l_dots.transform.position.z);
 
 			
 			st_l_1.transform.position = new Vector3(st_l_1.transform.position.x-.25f , st_l_1.transform.position.y, st_l_1.transform.position.z);
@@ -137,14 +137,14 @@ public class start_game_pop_numers : MonoBehaviour {
 		
 			GameObject aa_l = GameObject.Find("xll"+st_lst1);
 			
-			GameObject aa_d = GameObject.Find ("st_l_dots");
+			GameObject st_l_dots = GameObject.Find ("st_l_dots");
 			
 			GameObject st_l_h1 = GameObject.Find ("st_l_h1");
 
 			st_l_2.GetComponent<SpriteRenderer>().sprite =null;
 			st_l_1.GetComponent<SpriteRenderer>().sprite =null;
 			aa_l.GetComponent<SpriteRenderer>().sprite =null;
-			aa_d.GetComponent<SpriteRenderer>().sprite =null;
+			st_l_dots.GetComponent<SpriteRenderer>().sprite =null;
 			st_l_h1.GetComponent<SpriteRenderer>().sprite =null;
 
 

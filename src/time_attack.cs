@@ -49,11 +49,11 @@ public class time_attack : MonoBehaviour {
 		Debug.Log ("time_attack is Started");
 		StartCoroutine(start_timer());
 		bar = GameObject.Find ("bar");
-		GameObject ene = GameObject.Find ("bar_yellow");
+		GameObject bar_yellow = GameObject.Find ("bar_yellow");
 		
 		load_lvl ();
 		
-		bar.GetComponent<SpriteRenderer> ().sprite = ene.GetComponent<SpriteRenderer> ().sprite;
+		bar.GetComponent<SpriteRenderer> ().sprite = bar_yellow.GetComponent<SpriteRenderer> ().sprite;
 		
 		mask_1 = GameObject.Find ("mask_1");
 		mask_2 = GameObject.Find ("mask_2");
