@@ -300,8 +300,7 @@ public class ray : MonoBehaviour
 		}
 		else
 		{
-			string sdate = PlayerPrefs.GetString("live_h");
-		        live_timer = Convert.ToDateTime(sdate);
+		        live_timer = Convert.ToDateTime(PlayerPrefs.GetString("live_h"));
 		}
 		Debug.Log("PlayerPrefs.GetString(live_h) = "+PlayerPrefs.GetString("live_h"));
 		
@@ -2930,40 +2929,35 @@ public class ray : MonoBehaviour
 		GameObject[] col4 = GameObject.FindGameObjectsWithTag("col4");
 		GameObject[] col5 = GameObject.FindGameObjectsWithTag("col5");
 		    
-		int i = col1.Length;
-		i = 0;
+		int i = 0;
 		while (i < col1.Length)
 		{
 			 Destroy(col1[i]);
 			 i++;
 		}
 		
-		int i1 = col2.Length;
-		i1 = 0;
+		int i1 = 0;
 		while (i1 < col2.Length)
 		{
 			 Destroy(col2[i1]);
 			 i1++;
 		}
 		
-		int i2 = col1.Length;
-		i2 = 0;
+		int i2 = 0;
 		while (i2 < col3.Length)
 		{
 			 Destroy(col3[i2]);
 			 i2++;
 		}
 		
-		int i3 = col1.Length;
-		i3 = 0;
+		int i3 = 0;
 		while (i3 < col4.Length)
 		{
 			 Destroy(col4[i3]);
 			 i3++;
 		}
 		
-		int i4 = col1.Length;
-		i4 = 0;
+		int i4 = 0;
 		while (i4 < col5.Length)
 		{
 			 Destroy(col5[i4]);

@@ -397,16 +397,16 @@ public class shop_sc : MonoBehaviour
 		
 	}
 	/// <summary>
-	/// Adds (bb true) or removes (bb false) one pick of item 1 and redraws its count and the
+	/// Adds (add true) or removes (add false) one pick of item 1 and redraws its count and the
 	/// running total. An add only happens when money_new covers the price, so the picks can never
 	/// cost more than the coins held. A removal only happens while the count is above the saved
 	/// count, so owned items can't be sold back. The remove button is hidden once the count is back
 	/// at the saved value.
 	/// </summary>
-	void shop_1(bool bb)
+	void shop_1(bool add)
 	{
 		GameObject rem = GameObject.Find("shop_rem_1");
-		if (bb)
+		if (add)
 		{
 			// A greater-or-equal check, so a pick that uses up the last coin exactly is allowed.
 			// For example, money_new 150 with price 150 leaves 0.
@@ -441,22 +441,22 @@ public class shop_sc : MonoBehaviour
 		// two-digit counts have a branch, so a count of 100 or more leaves the old digits showing.
 		// For example, 12 puts z2 in b1_1 and z1 in b1_2.
 		string bu1_str = bu1.ToString();
-		if (bu1_str.Length == 1){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b1_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b1_2.GetComponent<SpriteRenderer>().sprite = null;}
+		if (bu1_str.Length == 1){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b1_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b1_2.GetComponent<SpriteRenderer>().sprite = null;}
 		else 
 			if (bu1_str.Length == 2)
 			{
-				GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject a2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);
-				b1_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b1_2.GetComponent<SpriteRenderer>().sprite = a2.GetComponent<SpriteRenderer>().sprite;
+				GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);
+				b1_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b1_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;
 			}
 		how_pay_fc(1);
 	}
 	/// <summary>
 	/// Same rules as shop_1, for item 2 and its own saved key, price and digit objects.
 	/// </summary>
-	void shop_2(bool bb)
+	void shop_2(bool add)
 	{
 		GameObject rem = GameObject.Find("shop_rem_2");
-		if (bb)
+		if (add)
 		{
 			if (money_new>sh2 || money_new==sh2)
 			{
@@ -481,17 +481,17 @@ public class shop_sc : MonoBehaviour
 			}
 		}
 		string bu1_str = bu2.ToString();
-		if (bu1_str.Length == 1){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b2_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b2_2.GetComponent<SpriteRenderer>().sprite = null;}
-		else {if (bu1_str.Length == 2){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject a2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);b2_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b2_2.GetComponent<SpriteRenderer>().sprite = a2.GetComponent<SpriteRenderer>().sprite;}}
+		if (bu1_str.Length == 1){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b2_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b2_2.GetComponent<SpriteRenderer>().sprite = null;}
+		else {if (bu1_str.Length == 2){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);b2_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b2_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;}}
 		how_pay_fc(2);
 	}
 	/// <summary>
 	/// Same rules as shop_1, for item 3.
 	/// </summary>
-	void shop_3(bool bb)
+	void shop_3(bool add)
 	{
 		GameObject rem = GameObject.Find("shop_rem_3");
-		if (bb)
+		if (add)
 		{
 			if (money_new>sh3 || money_new==sh3)
 			{
@@ -516,17 +516,17 @@ public class shop_sc : MonoBehaviour
 			}
 		}
 		string bu1_str = bu3.ToString();
-		if (bu1_str.Length == 1){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b3_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b3_2.GetComponent<SpriteRenderer>().sprite = null;}
-		if (bu1_str.Length == 2){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject a2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);b3_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b3_2.GetComponent<SpriteRenderer>().sprite = a2.GetComponent<SpriteRenderer>().sprite;}
+		if (bu1_str.Length == 1){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b3_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b3_2.GetComponent<SpriteRenderer>().sprite = null;}
+		if (bu1_str.Length == 2){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);b3_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b3_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;}
 		how_pay_fc(3);
 	}
 	/// <summary>
 	/// Same rules as shop_1, for item 4.
 	/// </summary>
-	void shop_4(bool bb)
+	void shop_4(bool add)
 	{
 		GameObject rem = GameObject.Find("shop_rem_4");
-		if (bb)
+		if (add)
 		{
 			if (money_new>sh4 || money_new==sh4)
 			{
@@ -551,17 +551,17 @@ public class shop_sc : MonoBehaviour
 			}
 		}
 		string bu1_str = bu4.ToString();
-		if (bu1_str.Length == 1){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b4_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b4_2.GetComponent<SpriteRenderer>().sprite = null;}
-		if (bu1_str.Length == 2){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject a2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);b4_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b4_2.GetComponent<SpriteRenderer>().sprite = a2.GetComponent<SpriteRenderer>().sprite;}
+		if (bu1_str.Length == 1){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b4_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b4_2.GetComponent<SpriteRenderer>().sprite = null;}
+		if (bu1_str.Length == 2){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);b4_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b4_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;}
 		how_pay_fc(4);
 	}
 	/// <summary>
 	/// Same rules as shop_1, for item 5.
 	/// </summary>
-	void shop_5(bool bb)
+	void shop_5(bool add)
 	{
 		GameObject rem = GameObject.Find("shop_rem_5");
-		if (bb)
+		if (add)
 		{
 			if (money_new>sh5 || money_new==sh5)
 			{
@@ -586,17 +586,17 @@ public class shop_sc : MonoBehaviour
 			}
 		}
 		string bu1_str = bu5.ToString();
-		if (bu1_str.Length == 1){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b5_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b5_2.GetComponent<SpriteRenderer>().sprite = null;}
-		if (bu1_str.Length == 2){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject a2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);b5_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b5_2.GetComponent<SpriteRenderer>().sprite = a2.GetComponent<SpriteRenderer>().sprite;}
+		if (bu1_str.Length == 1){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b5_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b5_2.GetComponent<SpriteRenderer>().sprite = null;}
+		if (bu1_str.Length == 2){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);b5_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b5_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;}
 		how_pay_fc(5);
 	}
 	/// <summary>
 	/// Same rules as shop_1, for item 6.
 	/// </summary>
-	void shop_6(bool bb)
+	void shop_6(bool add)
 	{
 		GameObject rem = GameObject.Find("shop_rem_6");
-		if (bb)
+		if (add)
 		{
 			if (money_new>sh6 || money_new==sh6)
 			{
@@ -621,17 +621,17 @@ public class shop_sc : MonoBehaviour
 			}
 		}
 		string bu1_str = bu6.ToString();
-		if (bu1_str.Length == 1){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b6_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b6_2.GetComponent<SpriteRenderer>().sprite = null;}
-		if (bu1_str.Length == 2){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject a2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);b6_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b6_2.GetComponent<SpriteRenderer>().sprite = a2.GetComponent<SpriteRenderer>().sprite;}
+		if (bu1_str.Length == 1){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b6_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b6_2.GetComponent<SpriteRenderer>().sprite = null;}
+		if (bu1_str.Length == 2){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);b6_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b6_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;}
 		how_pay_fc(6);
 	}
 	/// <summary>
 	/// Same rules as shop_1, for item 7.
 	/// </summary>
-	void shop_7(bool bb)
+	void shop_7(bool add)
 	{
 		GameObject rem = GameObject.Find("shop_rem_7");
-		if (bb)
+		if (add)
 		{
 			if (money_new>sh7 || money_new==sh7)
 			{
@@ -656,17 +656,17 @@ public class shop_sc : MonoBehaviour
 			}
 		}
 		string bu1_str = bu7.ToString();
-		if (bu1_str.Length == 1){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b7_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b7_2.GetComponent<SpriteRenderer>().sprite = null;}
-		if (bu1_str.Length == 2){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject a2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);b7_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b7_2.GetComponent<SpriteRenderer>().sprite = a2.GetComponent<SpriteRenderer>().sprite;}
+		if (bu1_str.Length == 1){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b7_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b7_2.GetComponent<SpriteRenderer>().sprite = null;}
+		if (bu1_str.Length == 2){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);b7_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b7_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;}
 		how_pay_fc(7);
 	}
 	/// <summary>
 	/// Same rules as shop_1, for item 8.
 	/// </summary>
-	void shop_8(bool bb)
+	void shop_8(bool add)
 	{
 		GameObject rem = GameObject.Find("shop_rem_8");
-		if (bb)
+		if (add)
 		{
 			if (money_new>sh8 || money_new==sh8)
 			{
@@ -691,17 +691,17 @@ public class shop_sc : MonoBehaviour
 			}
 		}
 		string bu1_str = bu8.ToString();
-		if (bu1_str.Length == 1){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b8_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b8_2.GetComponent<SpriteRenderer>().sprite = null;}
-		if (bu1_str.Length == 2){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject a2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);b8_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b8_2.GetComponent<SpriteRenderer>().sprite = a2.GetComponent<SpriteRenderer>().sprite;}
+		if (bu1_str.Length == 1){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b8_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b8_2.GetComponent<SpriteRenderer>().sprite = null;}
+		if (bu1_str.Length == 2){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);b8_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b8_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;}
 		how_pay_fc(8);
 	}
 	/// <summary>
 	/// Same rules as shop_1, for item 9.
 	/// </summary>
-	void shop_9(bool bb)
+	void shop_9(bool add)
 	{
 		GameObject rem = GameObject.Find("shop_rem_9");
-		if (bb)
+		if (add)
 		{
 			if (money_new>sh9 || money_new==sh9)
 			{
@@ -726,8 +726,8 @@ public class shop_sc : MonoBehaviour
 			}
 		}
 		string bu1_str = bu9.ToString();
-		if (bu1_str.Length == 1){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b9_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b9_2.GetComponent<SpriteRenderer>().sprite = null;}
-		if (bu1_str.Length == 2){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject a2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);b9_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;b9_2.GetComponent<SpriteRenderer>().sprite = a2.GetComponent<SpriteRenderer>().sprite;}
+		if (bu1_str.Length == 1){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);b9_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b9_2.GetComponent<SpriteRenderer>().sprite = null;}
+		if (bu1_str.Length == 2){GameObject digit_1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);b9_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;b9_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;}
 		how_pay_fc(9);
 	}
 	/// <summary>
@@ -737,12 +737,12 @@ public class shop_sc : MonoBehaviour
 	void how_pay_fc (int z)
 	{
 		if (how_pay < 0){how_pay = 0;}
-		string pp_2 = how_pay.ToString();
+		string how_pay_str = how_pay.ToString();
 		Debug.Log("how_pay = "+how_pay+", from = "+z+", money_new = "+money_new);
-		if (pp_2.Length == 1)
+		if (how_pay_str.Length == 1)
 		{
-			GameObject aa1 = GameObject.Find("z"+pp_2[pp_2.Length-1]);
-			pay_1.GetComponent<SpriteRenderer>().sprite = aa1.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_1 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-1]);
+			pay_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;
 			pay_2.GetComponent<SpriteRenderer>().sprite = null;pay_3.GetComponent<SpriteRenderer>().sprite = null;
 			pay_4.GetComponent<SpriteRenderer>().sprite = null;pay_5.GetComponent<SpriteRenderer>().sprite = null;pay_6.GetComponent<SpriteRenderer>().sprite = null;
 			// buy_3_x grows with the number of digits, from 0.7 up to 1.6, and is 0.346 for a zero
@@ -750,52 +750,52 @@ public class shop_sc : MonoBehaviour
 			// sprites and width.
 			buy_3_x = 0.7f;
 		}else
-		if (pp_2.Length == 2)
+		if (how_pay_str.Length == 2)
 		{
-			GameObject aa1 = GameObject.Find("z"+pp_2[pp_2.Length-1]);GameObject aa2 = GameObject.Find("z"+pp_2[pp_2.Length-2]);
-			pay_1.GetComponent<SpriteRenderer>().sprite = aa1.GetComponent<SpriteRenderer>().sprite;pay_2.GetComponent<SpriteRenderer>().sprite = aa2.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_1 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-2]);
+			pay_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;pay_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;
 			pay_3.GetComponent<SpriteRenderer>().sprite = null;pay_4.GetComponent<SpriteRenderer>().sprite = null;pay_5.GetComponent<SpriteRenderer>().sprite = null;pay_6.GetComponent<SpriteRenderer>().sprite = null;
 			buy_3_x = 0.7f;
 		}else
-			if (pp_2.Length == 3)
+			if (how_pay_str.Length == 3)
 		{
-			GameObject aa1 = GameObject.Find("z"+pp_2[pp_2.Length-1]);GameObject aa2 = GameObject.Find("z"+pp_2[pp_2.Length-2]);GameObject aa3 = GameObject.Find("z"+pp_2[pp_2.Length-3]);
-			pay_1.GetComponent<SpriteRenderer>().sprite = aa1.GetComponent<SpriteRenderer>().sprite;pay_2.GetComponent<SpriteRenderer>().sprite = aa2.GetComponent<SpriteRenderer>().sprite;
-			pay_3.GetComponent<SpriteRenderer>().sprite = aa3.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_1 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-2]);GameObject digit_3 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-3]);
+			pay_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;pay_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;
+			pay_3.GetComponent<SpriteRenderer>().sprite = digit_3.GetComponent<SpriteRenderer>().sprite;
 			pay_4.GetComponent<SpriteRenderer>().sprite = null;pay_5.GetComponent<SpriteRenderer>().sprite = null;pay_6.GetComponent<SpriteRenderer>().sprite = null;
 			buy_3_x = 0.7f;
 		}else
-			if (pp_2.Length == 4)
+			if (how_pay_str.Length == 4)
 		{
-			GameObject aa1 = GameObject.Find("z"+pp_2[pp_2.Length-1]);GameObject aa2 = GameObject.Find("z"+pp_2[pp_2.Length-2]);GameObject aa3 = GameObject.Find("z"+pp_2[pp_2.Length-3]);GameObject aa4 = GameObject.Find("z"+pp_2[pp_2.Length-4]);
-			pay_1.GetComponent<SpriteRenderer>().sprite = aa1.GetComponent<SpriteRenderer>().sprite;pay_2.GetComponent<SpriteRenderer>().sprite = aa2.GetComponent<SpriteRenderer>().sprite;
-			pay_3.GetComponent<SpriteRenderer>().sprite = aa3.GetComponent<SpriteRenderer>().sprite;pay_4.GetComponent<SpriteRenderer>().sprite = aa4.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_1 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-2]);GameObject digit_3 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-3]);GameObject digit_4 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-4]);
+			pay_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;pay_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;
+			pay_3.GetComponent<SpriteRenderer>().sprite = digit_3.GetComponent<SpriteRenderer>().sprite;pay_4.GetComponent<SpriteRenderer>().sprite = digit_4.GetComponent<SpriteRenderer>().sprite;
 			pay_5.GetComponent<SpriteRenderer>().sprite = null;pay_6.GetComponent<SpriteRenderer>().sprite = null;
 			buy_3_x = 0.95f;
 		}else
-			if (pp_2.Length == 5)
+			if (how_pay_str.Length == 5)
 		{
-			GameObject aa1 = GameObject.Find("z"+pp_2[pp_2.Length-1]);GameObject aa2 = GameObject.Find("z"+pp_2[pp_2.Length-2]);GameObject aa3 = GameObject.Find("z"+pp_2[pp_2.Length-3]);GameObject aa4 = GameObject.Find("z"+pp_2[pp_2.Length-4]);GameObject aa5 = GameObject.Find("z"+pp_2[pp_2.Length-5]);
-			pay_1.GetComponent<SpriteRenderer>().sprite = aa1.GetComponent<SpriteRenderer>().sprite;pay_2.GetComponent<SpriteRenderer>().sprite = aa2.GetComponent<SpriteRenderer>().sprite;
-			pay_3.GetComponent<SpriteRenderer>().sprite = aa3.GetComponent<SpriteRenderer>().sprite;pay_4.GetComponent<SpriteRenderer>().sprite = aa4.GetComponent<SpriteRenderer>().sprite;
-			pay_5.GetComponent<SpriteRenderer>().sprite = aa5.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_1 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-2]);GameObject digit_3 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-3]);GameObject digit_4 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-4]);GameObject digit_5 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-5]);
+			pay_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;pay_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;
+			pay_3.GetComponent<SpriteRenderer>().sprite = digit_3.GetComponent<SpriteRenderer>().sprite;pay_4.GetComponent<SpriteRenderer>().sprite = digit_4.GetComponent<SpriteRenderer>().sprite;
+			pay_5.GetComponent<SpriteRenderer>().sprite = digit_5.GetComponent<SpriteRenderer>().sprite;
 			pay_6.GetComponent<SpriteRenderer>().sprite = null;
 			buy_3_x = 1.27f;
 		}else
-			if (pp_2.Length == 6)
+			if (how_pay_str.Length == 6)
 		{
-			GameObject aa1 = GameObject.Find("z"+pp_2[pp_2.Length-1]);GameObject aa2 = GameObject.Find("z"+pp_2[pp_2.Length-2]);GameObject aa3 = GameObject.Find("z"+pp_2[pp_2.Length-3]);GameObject aa4 = GameObject.Find("z"+pp_2[pp_2.Length-4]);GameObject aa5 = GameObject.Find("z"+pp_2[pp_2.Length-5]);GameObject aa6 = GameObject.Find("z"+pp_2[pp_2.Length-6]);
-			pay_1.GetComponent<SpriteRenderer>().sprite = aa1.GetComponent<SpriteRenderer>().sprite;pay_2.GetComponent<SpriteRenderer>().sprite = aa2.GetComponent<SpriteRenderer>().sprite;
-			pay_3.GetComponent<SpriteRenderer>().sprite = aa3.GetComponent<SpriteRenderer>().sprite;pay_4.GetComponent<SpriteRenderer>().sprite = aa4.GetComponent<SpriteRenderer>().sprite;
-			pay_5.GetComponent<SpriteRenderer>().sprite = aa5.GetComponent<SpriteRenderer>().sprite;pay_6.GetComponent<SpriteRenderer>().sprite = aa6.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_1 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-2]);GameObject digit_3 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-3]);GameObject digit_4 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-4]);GameObject digit_5 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-5]);GameObject digit_6 = GameObject.Find("z"+how_pay_str[how_pay_str.Length-6]);
+			pay_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;pay_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;
+			pay_3.GetComponent<SpriteRenderer>().sprite = digit_3.GetComponent<SpriteRenderer>().sprite;pay_4.GetComponent<SpriteRenderer>().sprite = digit_4.GetComponent<SpriteRenderer>().sprite;
+			pay_5.GetComponent<SpriteRenderer>().sprite = digit_5.GetComponent<SpriteRenderer>().sprite;pay_6.GetComponent<SpriteRenderer>().sprite = digit_6.GetComponent<SpriteRenderer>().sprite;
 			buy_3_x = 1.6f;
 		}
 		// This runs after the length branches, so a zero total always ends up as a single z0
 		// sprite, whatever was drawn above.
 		if (how_pay == 0)
 		{
-			GameObject aa1 = GameObject.Find("z"+0);
-			pay_1.GetComponent<SpriteRenderer>().sprite = aa1.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_1 = GameObject.Find("z"+0);
+			pay_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;
 			pay_2.GetComponent<SpriteRenderer>().sprite = null;pay_3.GetComponent<SpriteRenderer>().sprite = null;
 			pay_4.GetComponent<SpriteRenderer>().sprite = null;pay_5.GetComponent<SpriteRenderer>().sprite = null;pay_6.GetComponent<SpriteRenderer>().sprite = null;
 			buy_3_x = 0.346f;
@@ -812,38 +812,38 @@ public class shop_sc : MonoBehaviour
 		for (int i = 0; i < p1.Length; i++)
 		{
 			GameObject pp1 = GameObject.Find("p1_"+i);
-			GameObject aa1 = GameObject.Find("z"+p1[p1.Length-(i+1)]);
-			pp1.GetComponent<SpriteRenderer>().sprite = aa1.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_1 = GameObject.Find("z"+p1[p1.Length-(i+1)]);
+			pp1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;
 		}
 		for (int i = 0; i < p2.Length; i++)
 		{
 			GameObject pp2 = GameObject.Find("p2_"+i);
-			GameObject aa2 = GameObject.Find("z"+p2[p2.Length-(i+1)]);
-			pp2.GetComponent<SpriteRenderer>().sprite = aa2.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_2 = GameObject.Find("z"+p2[p2.Length-(i+1)]);
+			pp2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;
 		}
 		for (int i = 0; i < p3.Length; i++)
 		{
 			GameObject pp3 = GameObject.Find("p3_"+i);
-			GameObject aa3 = GameObject.Find("z"+p3[p3.Length-(i+1)]);
-			pp3.GetComponent<SpriteRenderer>().sprite = aa3.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_3 = GameObject.Find("z"+p3[p3.Length-(i+1)]);
+			pp3.GetComponent<SpriteRenderer>().sprite = digit_3.GetComponent<SpriteRenderer>().sprite;
 		}
 		for (int i = 0; i < p4.Length; i++)
 		{
 			GameObject pp4 = GameObject.Find("p4_"+i);
-			GameObject aa4 = GameObject.Find("z"+p4[p4.Length-(i+1)]);
-			pp4.GetComponent<SpriteRenderer>().sprite = aa4.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_4 = GameObject.Find("z"+p4[p4.Length-(i+1)]);
+			pp4.GetComponent<SpriteRenderer>().sprite = digit_4.GetComponent<SpriteRenderer>().sprite;
 		}
 		for (int i = 0; i < p5.Length; i++)
 		{
 			GameObject pp5 = GameObject.Find("p5_"+i);
-			GameObject aa5 = GameObject.Find("z"+p5[p5.Length-(i+1)]);
-			pp5.GetComponent<SpriteRenderer>().sprite = aa5.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_5 = GameObject.Find("z"+p5[p5.Length-(i+1)]);
+			pp5.GetComponent<SpriteRenderer>().sprite = digit_5.GetComponent<SpriteRenderer>().sprite;
 		}
 		for (int i = 0; i < p6.Length; i++)
 		{
 			GameObject pp6 = GameObject.Find("p6_"+i);
-			GameObject aa6 = GameObject.Find("z"+p6[p6.Length-(i+1)]);
-			pp6.GetComponent<SpriteRenderer>().sprite = aa6.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_6 = GameObject.Find("z"+p6[p6.Length-(i+1)]);
+			pp6.GetComponent<SpriteRenderer>().sprite = digit_6.GetComponent<SpriteRenderer>().sprite;
 		}
 	}
 	//my_money
@@ -851,46 +851,46 @@ public class shop_sc : MonoBehaviour
 	IEnumerator my_money()
 	{
 		float m_x = 0;
-		string bu1_str = PlayerPrefs.GetInt("money").ToString();
-		if (bu1_str.Length == 1){GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);m_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;m_2.GetComponent<SpriteRenderer>().sprite = null;m_3.GetComponent<SpriteRenderer>().sprite = null;m_4.GetComponent<SpriteRenderer>().sprite = null;m_5.GetComponent<SpriteRenderer>().sprite = null;m_6.GetComponent<SpriteRenderer>().sprite = null;m_x = -0.38f;}
-		else if (bu1_str.Length == 2)
+		string money_str = PlayerPrefs.GetInt("money").ToString();
+		if (money_str.Length == 1){GameObject digit_1 = GameObject.Find("z"+money_str[money_str.Length-1]);m_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;m_2.GetComponent<SpriteRenderer>().sprite = null;m_3.GetComponent<SpriteRenderer>().sprite = null;m_4.GetComponent<SpriteRenderer>().sprite = null;m_5.GetComponent<SpriteRenderer>().sprite = null;m_6.GetComponent<SpriteRenderer>().sprite = null;m_x = -0.38f;}
+		else if (money_str.Length == 2)
 		{
-			GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject a2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);
-			m_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;
-			m_2.GetComponent<SpriteRenderer>().sprite = a2.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_1 = GameObject.Find("z"+money_str[money_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+money_str[money_str.Length-2]);
+			m_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;
+			m_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;
 			m_3.GetComponent<SpriteRenderer>().sprite = null;m_4.GetComponent<SpriteRenderer>().sprite = null;m_5.GetComponent<SpriteRenderer>().sprite = null;m_6.GetComponent<SpriteRenderer>().sprite = null;
 			m_x = -0.205f;
 		}else
-			if (bu1_str.Length == 3)
+			if (money_str.Length == 3)
 		{
-			GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject a2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);GameObject a3 = GameObject.Find("z"+bu1_str[bu1_str.Length-3]);
-			m_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;m_2.GetComponent<SpriteRenderer>().sprite = a2.GetComponent<SpriteRenderer>().sprite;
-			m_3.GetComponent<SpriteRenderer>().sprite = a3.GetComponent<SpriteRenderer>().sprite;m_4.GetComponent<SpriteRenderer>().sprite = null;m_5.GetComponent<SpriteRenderer>().sprite = null;m_6.GetComponent<SpriteRenderer>().sprite = null;
+			GameObject digit_1 = GameObject.Find("z"+money_str[money_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+money_str[money_str.Length-2]);GameObject digit_3 = GameObject.Find("z"+money_str[money_str.Length-3]);
+			m_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;m_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;
+			m_3.GetComponent<SpriteRenderer>().sprite = digit_3.GetComponent<SpriteRenderer>().sprite;m_4.GetComponent<SpriteRenderer>().sprite = null;m_5.GetComponent<SpriteRenderer>().sprite = null;m_6.GetComponent<SpriteRenderer>().sprite = null;
 			m_x = 0.043f;
 		}else
-			if (bu1_str.Length == 4)
+			if (money_str.Length == 4)
 		{
-			GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject a2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);GameObject a3 = GameObject.Find("z"+bu1_str[bu1_str.Length-3]);GameObject a4 = GameObject.Find("z"+bu1_str[bu1_str.Length-4]);
-			m_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;m_2.GetComponent<SpriteRenderer>().sprite = a2.GetComponent<SpriteRenderer>().sprite;
-			m_3.GetComponent<SpriteRenderer>().sprite = a3.GetComponent<SpriteRenderer>().sprite;m_4.GetComponent<SpriteRenderer>().sprite = a4.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_1 = GameObject.Find("z"+money_str[money_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+money_str[money_str.Length-2]);GameObject digit_3 = GameObject.Find("z"+money_str[money_str.Length-3]);GameObject digit_4 = GameObject.Find("z"+money_str[money_str.Length-4]);
+			m_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;m_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;
+			m_3.GetComponent<SpriteRenderer>().sprite = digit_3.GetComponent<SpriteRenderer>().sprite;m_4.GetComponent<SpriteRenderer>().sprite = digit_4.GetComponent<SpriteRenderer>().sprite;
 			m_5.GetComponent<SpriteRenderer>().sprite = null;m_6.GetComponent<SpriteRenderer>().sprite = null;
 			m_x = 0.271f;
 		}else
-			if (bu1_str.Length == 5)
+			if (money_str.Length == 5)
 		{
-			GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject a2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);GameObject a3 = GameObject.Find("z"+bu1_str[bu1_str.Length-3]);GameObject a4 = GameObject.Find("z"+bu1_str[bu1_str.Length-4]);GameObject a5 = GameObject.Find("z"+bu1_str[bu1_str.Length-5]);
-			m_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;m_2.GetComponent<SpriteRenderer>().sprite = a2.GetComponent<SpriteRenderer>().sprite;
-			m_3.GetComponent<SpriteRenderer>().sprite = a3.GetComponent<SpriteRenderer>().sprite;m_4.GetComponent<SpriteRenderer>().sprite = a4.GetComponent<SpriteRenderer>().sprite;
-			m_5.GetComponent<SpriteRenderer>().sprite = a5.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_1 = GameObject.Find("z"+money_str[money_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+money_str[money_str.Length-2]);GameObject digit_3 = GameObject.Find("z"+money_str[money_str.Length-3]);GameObject digit_4 = GameObject.Find("z"+money_str[money_str.Length-4]);GameObject digit_5 = GameObject.Find("z"+money_str[money_str.Length-5]);
+			m_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;m_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;
+			m_3.GetComponent<SpriteRenderer>().sprite = digit_3.GetComponent<SpriteRenderer>().sprite;m_4.GetComponent<SpriteRenderer>().sprite = digit_4.GetComponent<SpriteRenderer>().sprite;
+			m_5.GetComponent<SpriteRenderer>().sprite = digit_5.GetComponent<SpriteRenderer>().sprite;
 			m_6.GetComponent<SpriteRenderer>().sprite = null;
 			m_x = 0.452f;
 		}else
-			if (bu1_str.Length == 6)
+			if (money_str.Length == 6)
 		{
-			GameObject a1 = GameObject.Find("z"+bu1_str[bu1_str.Length-1]);GameObject a2 = GameObject.Find("z"+bu1_str[bu1_str.Length-2]);GameObject a3 = GameObject.Find("z"+bu1_str[bu1_str.Length-3]);GameObject a4 = GameObject.Find("z"+bu1_str[bu1_str.Length-4]);GameObject a5 = GameObject.Find("z"+bu1_str[bu1_str.Length-5]);GameObject a6 = GameObject.Find("z"+bu1_str[bu1_str.Length-6]);
-			m_1.GetComponent<SpriteRenderer>().sprite = a1.GetComponent<SpriteRenderer>().sprite;m_2.GetComponent<SpriteRenderer>().sprite = a2.GetComponent<SpriteRenderer>().sprite;
-			m_3.GetComponent<SpriteRenderer>().sprite = a3.GetComponent<SpriteRenderer>().sprite;m_4.GetComponent<SpriteRenderer>().sprite = a4.GetComponent<SpriteRenderer>().sprite;
-			m_5.GetComponent<SpriteRenderer>().sprite = a5.GetComponent<SpriteRenderer>().sprite;m_6.GetComponent<SpriteRenderer>().sprite = a6.GetComponent<SpriteRenderer>().sprite;
+			GameObject digit_1 = GameObject.Find("z"+money_str[money_str.Length-1]);GameObject digit_2 = GameObject.Find("z"+money_str[money_str.Length-2]);GameObject digit_3 = GameObject.Find("z"+money_str[money_str.Length-3]);GameObject digit_4 = GameObject.Find("z"+money_str[money_str.Length-4]);GameObject digit_5 = GameObject.Find("z"+money_str[money_str.Length-5]);GameObject digit_6 = GameObject.Find("z"+money_str[money_str.Length-6]);
+			m_1.GetComponent<SpriteRenderer>().sprite = digit_1.GetComponent<SpriteRenderer>().sprite;m_2.GetComponent<SpriteRenderer>().sprite = digit_2.GetComponent<SpriteRenderer>().sprite;
+			m_3.GetComponent<SpriteRenderer>().sprite = digit_3.GetComponent<SpriteRenderer>().sprite;m_4.GetComponent<SpriteRenderer>().sprite = digit_4.GetComponent<SpriteRenderer>().sprite;
+			m_5.GetComponent<SpriteRenderer>().sprite = digit_5.GetComponent<SpriteRenderer>().sprite;m_6.GetComponent<SpriteRenderer>().sprite = digit_6.GetComponent<SpriteRenderer>().sprite;
 			m_x = 0.66f;
 		}
 
