@@ -24,20 +24,20 @@ public class friends_cs : MonoBehaviour {
     private GameObject pand_e;
 
     float xPos;
-    float x;
-    float x1;
-    float x2;
+    float press_x;
+    float pointer_x;
+    float drag;
     float xn;
-    float xn1;
+    float xn_at_press;
     int speed;
-    float aa;
+    float alpha;
 
     public static int lvl;
 
     void Start() {
         fr_block = GameObject.Find("fr_block");
         xn = 0;
-        aa = 0;
+        alpha = 0;
         speed = 5;
         xPos = 4.25f;
 
@@ -76,13 +76,13 @@ public class friends_cs : MonoBehaviour {
             lvl = 50;
         }
         if (Input.GetMouseButtonDown(0)) {
-            x = Input.mousePosition.x;
-            xn1 = xn;
+            press_x = Input.mousePosition.x;
+            xn_at_press = xn;
         }
         if (Input.GetMouseButton(0)) {
-            x1 = Input.mousePosition.x;
-            x2 = x1 - x;
-            xn = xn1 + (x2 / 35f);
+            pointer_x = Input.mousePosition.x;
+            drag = pointer_x - press_x;
+            xn = xn_at_press + (drag / 35f);
         }
 
         if (Input.GetMouseButtonUp(0)) {

@@ -2,9 +2,9 @@ using UnityEngine;
 
 public class score_challenge : MonoBehaviour {
 	public ray Ray;
-	private float zz;
-	private float zz2;
-	private float zz3;
+	private float steps_left;
+	private float mask_1_shift;
+	private float mask_2_x;
 	public int round_steps;
 	public int round_scores;
 	public GameObject bar;
@@ -65,7 +65,7 @@ public class score_challenge : MonoBehaviour {
 		star3 = Ray.star_3;
 
 		bar.transform.position = new Vector3(13.9f,bar.transform.position.y,bar.transform.position.z);
-		zz3 = 4.65f;
+		mask_2_x = 4.65f;
 		bar.gameObject.renderer.material.color = Color.white;
 
 		this.star_anim = 0;
@@ -120,12 +120,12 @@ public class score_challenge : MonoBehaviour {
 			kill();
 		}
 
-		this.mask_2.transform.position = Vector3.Lerp(this.mask_2.transform.position, new Vector3(zz3, 2.952206f, 5.8f),Time.deltaTime*5);
-		this.mask_1.transform.position = Vector3.Lerp(this.mask_1.transform.position, new Vector3(6.733666f + zz2, -10f, 5.8f),Time.deltaTime);
+		this.mask_2.transform.position = Vector3.Lerp(this.mask_2.transform.position, new Vector3(mask_2_x, 2.952206f, 5.8f),Time.deltaTime*5);
+		this.mask_1.transform.position = Vector3.Lerp(this.mask_1.transform.position, new Vector3(6.733666f + mask_1_shift, -10f, 5.8f),Time.deltaTime);
 		if(Ray.scores > star3 || Ray.scores == star3){
-			zz3 = 12.25f + 1.25f/(star3 - star2) * (Ray.scores - star2);
-			if(zz3 > 14){
-				zz3 = 14;
+			mask_2_x = 12.25f + 1.25f/(star3 - star2) * (Ray.scores - star2);
+			if(mask_2_x > 14){
+				mask_2_x = 14;
 			}
 			if(this.star_anim < 3){
 				this.star_anim = 3;
@@ -135,7 +135,7 @@ public class score_challenge : MonoBehaviour {
 				}
 			}
 		} else if(Ray.scores > star2 || Ray.scores == star2){
-			zz3 = 10.55f + 1.25f/(star3-star2) * (Ray.scores - star2);
+			mask_2_x = 10.55f + 1.25f/(star3-star2) * (Ray.scores - star2);
 			if(this.star_anim < 2){
 				this.star_anim = 2;
 				Debug.Log("animat 2");
@@ -144,7 +144,7 @@ public class score_challenge : MonoBehaviour {
 				}
 			}
 		} else if(Ray.scores > round_scores || Ray.scores == round_scores){
-			zz3 = 7.55f + 1.25f/(star2-round_scores) * (Ray.scores - round_scores);
+			mask_2_x = 7.55f + 1.25f/(star2-round_scores) * (Ray.scores - round_scores);
 			if(this.star_anim == 0){
 				this.star_anim = 1;
 				Debug.Log("animat 1");
@@ -153,10 +153,10 @@ public class score_challenge : MonoBehaviour {
 				}
 			}
 		} else {
-			zz3 = 4.65f + 1.25f/round_scores*Ray.scores;
+			mask_2_x = 4.65f + 1.25f/round_scores*Ray.scores;
 		}
-		zz = round_steps - Ray.steps;
-		zz2 = 10f - 10f / round_steps * zz;
+		steps_left = round_steps - Ray.steps;
+		mask_1_shift = 10f - 10f / round_steps * steps_left;
 
 		bar.transform.position = new Vector3(bar.transform.position.x -0.1f,bar.transform.position.y,bar.transform.position.z);
 

@@ -6,11 +6,11 @@ public class star_anim : MonoBehaviour {
 	public Sprite star_anim_1;
 	public Sprite star_anim_2;
 	public Sprite star_anim_3;
-	private int xx;
-	private int yy;
+	private int force_x;
+	private int force_y;
 	private Color c1;
 	private Color c2;
-	private float ss;
+	private float alpha;
 
 	
 	// Use this for initialization
@@ -24,9 +24,9 @@ public class star_anim : MonoBehaviour {
 			gameObject.GetComponent<SpriteRenderer>().sprite = this.star_anim_3;
 		}
 
-		this.xx = Random.Range(-10,10);
-		this.yy = Random.Range(-10,10);
-		this.ss = 1;
+		this.force_x = Random.Range(-10,10);
+		this.force_y = Random.Range(-10,10);
+		this.alpha = 1;
 		StartCoroutine (kill());
 		this.gameObject.renderer.material.color = new Color (gameObject.renderer.material.color.r,gameObject.renderer.material.color.g,gameObject.renderer.material.color.b,1f);
 
@@ -34,13 +34,13 @@ public class star_anim : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(ss < 0){
-			ss = 0;
+		if(alpha < 0){
+			alpha = 0;
 		}else {
-			ss = ss - 0.035f;
+			alpha = alpha - 0.035f;
 		}
-		this.gameObject.renderer.material.color = new Color (gameObject.renderer.material.color.r,gameObject.renderer.material.color.g,gameObject.renderer.material.color.b,ss);
-		gameObject.rigidbody2D.AddForce(new Vector2(this.xx*2,this.yy*2));
+		this.gameObject.renderer.material.color = new Color (gameObject.renderer.material.color.r,gameObject.renderer.material.color.g,gameObject.renderer.material.color.b,alpha);
+		gameObject.rigidbody2D.AddForce(new Vector2(this.force_x*2,this.force_y*2));
 		transform.Rotate(new Vector3(0,0,Random.Range(-3,-10)));
 	}
 	

@@ -99,7 +99,7 @@ public class start_game_pop_numers : MonoBehaviour {
 	
 		string level_st;
 		level_st = ""+ level_s;
-		if ((level_st.ToString().Length) == 1) {
+		if (level_st.Length == 1) {
 			st_lst1 = level_st[level_st.Length-1]+"";
 			GameObject aa_l = GameObject.Find("xll"+st_lst1);
 

@@ -17,17 +17,17 @@ public class time_attack : MonoBehaviour {
 	public string time_now_string;
 	
 	public ray Ray;
-	int ts;
-	int tm;
+	int seconds;
+	int minutes;
 	
 	public GameObject bar;
 	
 	public GameObject mask_1;
 	public GameObject mask_2;
 	
-	float zz;
-	float zz2;
-	float zz3;
+	float time_left;
+	float mask_1_shift;
+	float mask_2_x;
 	
 	GameObject brogressbar;
 	GameObject progressbar_back;
@@ -78,12 +78,12 @@ public class time_attack : MonoBehaviour {
 		star3=Ray.star_3;
 		bar.transform.position =new Vector3(13.9f,bar.transform.position.y,bar.transform.position.z);
 		
-		zz3 = 4.65f;
+		mask_2_x = 4.65f;
 		
 		bar.gameObject.renderer.material.color = Color.green;
 		
 		star_anim = 0;
-		aaa = GameObject.Find("star_anim");
+		star_anim_template = GameObject.Find("star_anim");
 	}
 	int star2;
 	int star3;
@@ -92,11 +92,11 @@ public class time_attack : MonoBehaviour {
 		round_time = Ray.round_time;
 		round_score = Ray.round_score;
 	}
-	GameObject aaa;
+	GameObject star_anim_template;
 	// Update is called once per frame
 	void FixedUpdate () {
-		mask_2.transform.position = Vector3.Lerp(mask_2.transform.position, new Vector3(zz3, 2.952206f,5.8f), Time.deltaTime * 5);
-		mask_1.transform.position = Vector3.Lerp(mask_1.transform.position, new Vector3(6.733666f + zz2, -10,5.8f), Time.deltaTime*1);
+		mask_2.transform.position = Vector3.Lerp(mask_2.transform.position, new Vector3(mask_2_x, 2.952206f,5.8f), Time.deltaTime * 5);
+		mask_1.transform.position = Vector3.Lerp(mask_1.transform.position, new Vector3(6.733666f + mask_1_shift, -10,5.8f), Time.deltaTime*1);
 		if (killme == true) {
 			kill_me();
 		}
@@ -145,31 +145,31 @@ public class time_attack : MonoBehaviour {
 			time_now = time_now-1;
 			// Values from 60 to 119 show minute 1: time_now 75 gives 01 : 15, and 5 gives 00 : 05.
 			if (time_now > 59) {
-				tm = 1;
-				ts = time_now - 60;
+				minutes = 1;
+				seconds = time_now - 60;
 			}
 			else {
-				tm = 0;
-				ts = time_now;
+				minutes = 0;
+				seconds = time_now;
 			}
-			if (ts < 10) {
-				time_now_string = "0" + tm + " : 0" + ts;
+			if (seconds < 10) {
+				time_now_string = "0" + minutes + " : 0" + seconds;
 			}
 			else {
-				time_now_string = "0" + tm + " : " + ts;
+				time_now_string = "0" + minutes + " : " + seconds;
 			}
-			zz = round_time - time_now;
+			time_left = round_time - time_now;
 			
-			// zz2 is a float. With round_time 60, after 30 seconds it is 10/60*30 = 5, so mask_1
-			// moves 10 units over the whole round.
-			zz2 = 10f/round_time*zz;
+			// mask_1_shift is a float. With round_time 60, after 30 seconds it is 10/60*30 = 5, so
+			// mask_1 moves 10 units over the whole round.
+			mask_1_shift = 10f/round_time*time_left;
 			
 			if (Ray.scores > star3 || Ray.scores == star3){
 				// Above star3 the target uses the star2-to-star3 slope and is capped at 14. With
 				// star2 2000, star3 3000 and score 3400 it is 12.25 + 1.25/1000*1400 = 14.
-				zz3 = 12.25f + 1.25f/(star3-star2) * (Ray.scores - star2);
-				if (zz3>14) {
-					zz3 = 14;
+				mask_2_x = 12.25f + 1.25f/(star3-star2) * (Ray.scores - star2);
+				if (mask_2_x>14) {
+					mask_2_x = 14;
 				}
 				// Each star effect spawns 20 copies of the star_anim object once. A score that
 				// passes two stages in one tick fires the higher one, and scores are checked only
@@ -178,37 +178,37 @@ public class time_attack : MonoBehaviour {
 					star_anim = 3;
 					Debug.Log("animat 3");
 					for (int j = 0; j < 20; j++) {
-						Instantiate(aaa, new Vector3( 7.258554f, 2.780378f,0),Quaternion.identity);
+						Instantiate(star_anim_template, new Vector3( 7.258554f, 2.780378f,0),Quaternion.identity);
 						
 					}
 				}
 			}
 			else {
 				if (Ray.scores > star2 || Ray.scores == star2) {
-					zz3 = 10.55f + 1.25f/(star3-star2) * (Ray.scores - star2);
+					mask_2_x = 10.55f + 1.25f/(star3-star2) * (Ray.scores - star2);
 					if (star_anim < 2) {
 						star_anim = 2;
 						Debug.Log("animat 2");
 						for (int j = 0; j < 20; j++) {
-							Instantiate(aaa, new Vector3( 4.258554f, 2.780378f,0),Quaternion.identity);
+							Instantiate(star_anim_template, new Vector3( 4.258554f, 2.780378f,0),Quaternion.identity);
 							
 						}
 					}
 				} else {
 					if (Ray.scores > round_score || Ray.scores == round_score){
-						zz3 = 7.55f + 1.25f/(star2-round_score) * (Ray.scores - round_score);
+						mask_2_x = 7.55f + 1.25f/(star2-round_score) * (Ray.scores - round_score);
 						if (star_anim == 0) {
 							star_anim = 1;
 							Debug.Log("animat 1");
 							for (int j = 0; j < 20; j++) {
-								Instantiate(aaa, new Vector3( 1.258554f, 2.780378f,0),Quaternion.identity);
+								Instantiate(star_anim_template, new Vector3( 1.258554f, 2.780378f,0),Quaternion.identity);
 								
 							}
 						}
 					} else {
 						// Below round_score the target moves 1.25 units across the whole range.
 						// With round_score 1000 and score 500 it is 4.65 + 0.625 = 5.275.
-						zz3 = 4.65f + 1.25f/round_score * Ray.scores;
+						mask_2_x = 4.65f + 1.25f/round_score * Ray.scores;
 					}
 				}
 			}
