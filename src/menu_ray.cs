@@ -103,10 +103,9 @@ public class menu_ray : MonoBehaviour {
 		if (PlayerPrefs.GetString ("live_h") == string.Empty) {
 			live_timer = System.DateTime.Now;
 		}else{
-			string tok = PlayerPrefs.GetString ("live_h");
 			// Convert.ToDateTime parses with the current culture; the string is written with
 			// DateTime.ToString in add_heart_fc, so both sides must use the same culture.
-			live_timer = Convert.ToDateTime (tok);
+			live_timer = Convert.ToDateTime (PlayerPrefs.GetString ("live_h"));
 			if (System.DateTime.Now > live_timer) {
 				live_timer = System.DateTime.Now;
 			}
@@ -238,37 +237,37 @@ public class menu_ray : MonoBehaviour {
 			// Minutes and Seconds are only the components of the span, so hours are dropped; a
 			// refill 70 minutes out reads as 10 minutes. The total is rebuilt as minutes*60 +
 			// seconds, e.g. 12 min 30 s gives 750.
-			double ffm = (live_timer - DateTime.Now).Minutes;
-			double ffs = (live_timer - DateTime.Now).Seconds;
-			double fff = (ffm*60)+ffs;
+			double minutes_left = (live_timer - DateTime.Now).Minutes;
+			double seconds_left = (live_timer - DateTime.Now).Seconds;
+			double seconds_owed = (minutes_left*60)+seconds_left;
 			// Each 600 seconds still owed costs one life: under 600 leaves 4, 600 to 1200 leaves
 			// 3, down to 0 below 3000. A value of exactly 600, 1200, 1800 or 2400, or 3000 and
 			// above, matches no branch and leaves lives as it was.
-			if (fff > 0 && fff < 600) {
+			if (seconds_owed > 0 && seconds_owed < 600) {
 				lives = 4;
 			}
-			if (fff > 600 && fff < 1200) {
+			if (seconds_owed > 600 && seconds_owed < 1200) {
 				lives = 3;
 			}
-			if (fff > 1200 && fff < 1800) {
+			if (seconds_owed > 1200 && seconds_owed < 1800) {
 				lives = 2;
 			}
-			if (fff > 1800 && fff < 2400) {
+			if (seconds_owed > 1800 && seconds_owed < 2400) {
 				lives = 1;
 			}
-			if (fff > 2400 && fff < 3000) {
+			if (seconds_owed > 2400 && seconds_owed < 3000) {
 				lives = 0;
 			}
 
 			// The digit sprites are found by name as "t" plus one character, so each number is
 			// split into its decimal digits. With 47 seconds, "7" picks t7 for sec2 and "4" picks
 			// t4 for sec1.
-			string sec = ffs.ToString ();
+			string sec = seconds_left.ToString ();
 			string ss = sec [sec.Length-1].ToString();
 			GameObject ssec1 = GameObject.Find ("t" + ss);
 			sec2.GetComponent<SpriteRenderer> ().sprite = ssec1.GetComponent<SpriteRenderer> ().sprite;
 			// Seconds under 10 get a leading t0, as the minutes do.
-			if (ffs > 9) {
+			if (seconds_left > 9) {
 				string ss1 = sec [sec.Length-2].ToString();
 				GameObject ssec2 = GameObject.Find ("t" + ss1);
 				sec1.GetComponent<SpriteRenderer> ().sprite = ssec2.GetComponent<SpriteRenderer> ().sprite;
@@ -277,12 +276,12 @@ public class menu_ray : MonoBehaviour {
 				sec1.GetComponent<SpriteRenderer> ().sprite = ssec1.GetComponent<SpriteRenderer> ().sprite;
 			}
 
-			string min = ffm.ToString ();
+			string min = minutes_left.ToString ();
 			string mm = min [min.Length-1].ToString();
 			GameObject mmin1 = GameObject.Find ("t" + mm);
 			min2.GetComponent<SpriteRenderer> ().sprite = mmin1.GetComponent<SpriteRenderer> ().sprite;
 			// Minutes under 10 get a leading t0 so the clock always shows two minute digits.
-			if (ffm > 9) {
+			if (minutes_left > 9) {
 				string mm1 = min [min.Length-2].ToString();
 				GameObject mmin2 = GameObject.Find ("t" + mm1);
 				min1.GetComponent<SpriteRenderer> ().sprite = mmin2.GetComponent<SpriteRenderer> ().sprite;

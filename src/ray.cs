@@ -1511,27 +1511,27 @@ public class ray : MonoBehaviour
 			min1.renderer.enabled = true;
 			min2.renderer.enabled = true;
 				
-			double sstm = (live_timer - DateTime.Now).Minutes;
-		      	double sts = (live_timer - DateTime.Now).Seconds;
+			double minutes_left = (live_timer - DateTime.Now).Minutes;
+		      	double seconds_left = (live_timer - DateTime.Now).Seconds;
 		      	
-		      	double all = (sstm*60)+sts;
+		      	double seconds_owed = (minutes_left*60)+seconds_left;
 		      	
-		      	if(all > 0 && all < 600)
+		      	if(seconds_owed > 0 && seconds_owed < 600)
 		      	{
 		      		lives = 4;
 		      	}
 		      	else
-		      	if(all < 1200)
+		      	if(seconds_owed < 1200)
 		      	{
 		      		lives = 3;
 		      	}
 		      	else
-		      	if(all < 1800)
+		      	if(seconds_owed < 1800)
 		      	{
 		      		lives = 2;
 		      	}
 		      	else
-		      	if(all < 2400)
+		      	if(seconds_owed < 2400)
 		      	{
 		      		lives = 1;
 		      	}
@@ -1540,17 +1540,15 @@ public class ray : MonoBehaviour
 		      		lives = 0;
 		      	}
 			
-			string b2 = sts.ToString();
-			string dd2;
+			string b2 = seconds_left.ToString();
 			
 			string b01 = b2[b2.Length-1].ToString();
 			
 			GameObject tsec01 = GameObject.Find("t"+b01);
 			sec2.GetComponent<SpriteRenderer>().sprite = tsec01.GetComponent<SpriteRenderer>().sprite;
 			
-			if (sts > 9)
+			if (seconds_left > 9)
 			{
-				dd2 = sts.ToString();
 				
 				string b02 = b2[b2.Length-2].ToString();
 				
@@ -1562,8 +1560,7 @@ public class ray : MonoBehaviour
 				sec1.GetComponent<SpriteRenderer>().sprite = GameObject.Find("t0").GetComponent<SpriteRenderer>().sprite;
 			}
 			
-			string b7 = sstm.ToString();
-			string dd7;
+			string b7 = minutes_left.ToString();
 			
 			string b07 = b7[b7.Length-1].ToString();
 			
@@ -1572,9 +1569,8 @@ public class ray : MonoBehaviour
 
 			
 			
-			if (sstm > 9)
+			if (minutes_left > 9)
 			{
-				dd7 = sstm.ToString();
 				
 				string b07s = b7[b7.Length-2].ToString();
 				GameObject tsec07s = GameObject.Find("t"+b07s);
@@ -2091,12 +2087,12 @@ public class ray : MonoBehaviour
 			Debug.Log("winner");
 			winner = true;
 			
-			float all = 0f;
+			float total = 0f;
 			for (int ff = 0; ff < 52; ff++)
 			{
-				all = all + PlayerPrefs.GetFloat("score_level_"+ff);
+				total = total + PlayerPrefs.GetFloat("score_level_"+ff);
 			}
-			google_plus_sc.story_reit_sent(all);
+			google_plus_sc.story_reit_sent(total);
 			
 			if(play_lvl == 10 || play_lvl == 20 || play_lvl == 30 || play_lvl == 40 || play_lvl == 50 ) 
 			{
