@@ -32,7 +32,7 @@ public class block_down : MonoBehaviour {
 			// The component is added to the template itself before cloning, so the hidden clone
 			// carries a disabled renderer and block_burning.
 			null_blocker.AddComponent<block_burning>();
-			Instantiate (null_blocker, new Vector3 (transform.position.x, 1.7f, 0), Quaternion.identity);
+			Instantiate (null_blocker, new Vector3 (transform.position.x, border, 0), Quaternion.identity);
 		}
 		// The name uses the target height: a block at x 0, y 0 becomes "block0_-1.7".
 		name="block"+transform.position.x+"_"+(pos-border);
