@@ -69,7 +69,7 @@ public class ray : MonoBehaviour
 	public bool winner;
 	
 	public GameObject blockx;
-	string aa;
+	string previous_name;
 	
 	GameObject title1_in_game;
 	
@@ -98,7 +98,7 @@ public class ray : MonoBehaviour
 	public GUIText t1;
 	public GUIText t2;
 	
-	float sss;
+	float shown_score;
 	
 	public Sprite vol1;
 	
@@ -175,7 +175,6 @@ public class ray : MonoBehaviour
 	Transform glow_alone;
 	
 	DateTime live_timer;
-	DateTime ttt;
 	
 	int live_h;
 	int live_m;
@@ -1467,19 +1466,19 @@ public class ray : MonoBehaviour
 		}
 		
 			
-		if(sss < scores)
+		if(shown_score < scores)
 		{
-			sss=sss+5;
+			shown_score=shown_score+5;
 			
 		}
 		else
-		if(sss > scores)
+		if(shown_score > scores)
 		{
-			sss = scores;
+			shown_score = scores;
 		}
 		
 		
-		if(sss != 0 && scores != 0)
+		if(shown_score != 0 && scores != 0)
 		{
 			
 		}
@@ -1668,9 +1667,9 @@ public class ray : MonoBehaviour
 	void load_level()
 	{
 		Debug.Log("Load start 1");
-		float a = play_lvl;
+		float play_level = play_lvl;
 		
-		if (a/2 != Mathf.Round(a/2)) // если ответ нечетный
+		if (play_level/2 != Mathf.Round(play_level/2)) // если ответ нечетный
 		{
 			game_is = "Time Attack";
 			
@@ -1713,23 +1712,23 @@ public class ray : MonoBehaviour
 		{
 			GameObject levela = GameObject.Find("level_"+ll);
 
-			int stt = PlayerPrefs.GetInt("star_lvl_"+(ll+1));
+			int level_stars = PlayerPrefs.GetInt("star_lvl_"+(ll+1));
 			
-			Debug.Log("stt = "+stt+" || star_lvl_"+ll);
+			Debug.Log("stt = "+level_stars+" || star_lvl_"+ll);
 			
-			if (stt > 0 && ll > 0)
+			if (level_stars > 0 && ll > 0)
 			{	
 				Transform schet = Instantiate(gold_star_1, levela.transform.position, levela.transform.rotation) as Transform;
 				schet.parent = levela.transform;
 			}
 			
-			if (stt > 1)
+			if (level_stars > 1)
 			{
 				Transform schet = Instantiate(gold_star_2, levela.transform.position, levela.transform.rotation) as Transform;
 				schet.parent = levela.transform;
 			}
 			
-			if (stt > 2)
+			if (level_stars > 2)
 			{
 				Transform schet = Instantiate(gold_star_3, levela.transform.position, levela.transform.rotation) as Transform;
 				schet.parent = levela.transform;
@@ -2275,9 +2274,7 @@ public class ray : MonoBehaviour
 			
 			Debug.Log("aaaaaaaaaaaaaaa"+play_lvl+" score_level_"+scores);
 			
-			int scr = (int)scores;
-			
-			test_Parse.sent_scores(scr, play_lvl);
+			test_Parse.sent_scores((int)scores, play_lvl);
 		}
 		else
 		{
@@ -2321,14 +2318,14 @@ public class ray : MonoBehaviour
 			audio.PlayOneShot(button_in);
 		}
 		
-		GameObject[] gg = GameObject.FindGameObjectsWithTag("glow");
+		GameObject[] glows = GameObject.FindGameObjectsWithTag("glow");
 		
-		if (gg.Length > 0)
+		if (glows.Length > 0)
 		{
 			int tt = 0;
-			while(tt < gg.Length )
+			while(tt < glows.Length )
 			{
-				Destroy(gg[tt]);
+				Destroy(glows[tt]);
 				tt++;
 			}
 		}
@@ -2401,15 +2398,15 @@ public class ray : MonoBehaviour
 		{
 			GameObject[] die = GameObject.FindGameObjectsWithTag("die");
 			GameObject[] glow = GameObject.FindGameObjectsWithTag("glow");
-			aa = die[color_n-2].name;
+			previous_name = die[color_n-2].name;
 			
-			if (hit.collider.name == aa)
+			if (hit.collider.name == previous_name)
 		        {
 		            	die[color_n-1].collider.tag = color_to_die;
 		            	
-		            	string aaaa2 = die[color_n-1].GetComponent<SpriteRenderer>().sprite.ToString();
+		            	string sprite_name = die[color_n-1].GetComponent<SpriteRenderer>().sprite.ToString();
 		            	
-		            	if (aaaa2 == "02-2 (UnityEngine.Sprite)")
+		            	if (sprite_name == "02-2 (UnityEngine.Sprite)")
 		            	{
 		            		die[color_n-1].collider.tag = "col6";
 		            	}
@@ -2432,7 +2429,7 @@ public class ray : MonoBehaviour
 		            	color_n = color_n-1;
 		            	
 		            	
-		            	aa = die[color_n].name;
+		            	previous_name = die[color_n].name;
 		            	
 		            	obj2 = hit.collider.name;
 				cub2 = GameObject.Find(obj2);
@@ -2673,46 +2670,46 @@ public class ray : MonoBehaviour
 					}
 				
 					
-					GameObject[] fff = GameObject.FindGameObjectsWithTag("col1");
+					GameObject[] blocks = GameObject.FindGameObjectsWithTag("col1");
 					
 					if(play_lvl == 10)
 					{
 						glow_alone = flow_1;
 						
-						fff = GameObject.FindGameObjectsWithTag("col1");
+						blocks = GameObject.FindGameObjectsWithTag("col1");
 					}
 					else
 					if(play_lvl == 20)
 					{
 						glow_alone = flow_2;
 						
-						fff = GameObject.FindGameObjectsWithTag("col2");
+						blocks = GameObject.FindGameObjectsWithTag("col2");
 					}
 					else
 					if(play_lvl == 30)
 					{
 						glow_alone = flow_3;
 						
-						fff = GameObject.FindGameObjectsWithTag("col3");
+						blocks = GameObject.FindGameObjectsWithTag("col3");
 					}
 					else
 					if(play_lvl == 40)
 					{
 						glow_alone = flow_4;
 						
-						fff = GameObject.FindGameObjectsWithTag("col4");
+						blocks = GameObject.FindGameObjectsWithTag("col4");
 					}
 					else
 					if(play_lvl == 50)
 					{
 						glow_alone = flow_5;
 						
-						fff = GameObject.FindGameObjectsWithTag("col5");
+						blocks = GameObject.FindGameObjectsWithTag("col5");
 					}
 					
-					for (int ff = 0; ff < fff.Length; ff++) 
+					for (int ff = 0; ff < blocks.Length; ff++) 
 					{
-						GameObject parent_icon = fff[ff];
+						GameObject parent_icon = blocks[ff];
 						Transform clone = Instantiate(glow_alone, new Vector3(parent_icon.transform.position.x, parent_icon.transform.position.y, 2f) , parent_icon.transform.rotation) as Transform;
 						
 						clone.transform.localScale = new Vector3(0.73f,0.73f,0.73f);
@@ -3575,8 +3572,7 @@ public class ray : MonoBehaviour
 					
 					if (scores > PlayerPrefs.GetFloat("Arcade_score"))
 					{
-						int scrr = (int)scores;
-						test_Parse.arcade_scores(scrr);
+						test_Parse.arcade_scores((int)scores);
 						
 						PlayerPrefs.SetFloat("Arcade_score", scores);
 						Debug.Log("Arcade_score saved, new HiScore");
@@ -3663,7 +3659,7 @@ public class ray : MonoBehaviour
 					 Destroy(gl[ff_2]);
 				}
 			
-				GameObject[] fff = GameObject.FindGameObjectsWithTag("col"+(play_lvl/10));
+				GameObject[] blocks = GameObject.FindGameObjectsWithTag("col"+(play_lvl/10));
 				
 				if(play_lvl == 10)
 				{
@@ -3690,9 +3686,9 @@ public class ray : MonoBehaviour
 					glow_alone = flow_5;
 				}
 				
-				for (int ff = 0; ff < fff.Length; ff++) 
+				for (int ff = 0; ff < blocks.Length; ff++) 
 				{
-					GameObject parent_icon = fff[ff];
+					GameObject parent_icon = blocks[ff];
 					Transform clone = Instantiate(glow_alone, new Vector3(parent_icon.transform.position.x, parent_icon.transform.position.y, parent_icon.transform.position.z) , parent_icon.transform.rotation) as Transform;
 					
 					clone.transform.localScale = new Vector3(0.73f,0.73f,0.73f);
@@ -3847,7 +3843,7 @@ public class ray : MonoBehaviour
 		{
 			if (!clicked_block)
 			{
-				int zx = 0;
+				int burned = 0;
 				
 				float xx1 = -border;
 				float yy1 = -border;
@@ -3876,7 +3872,7 @@ public class ray : MonoBehaviour
 							if(block_z.transform.position.y == bb.transform.position.y)
 							{
 								block_z.AddComponent("die");
-								zx = zx + 1;
+								burned = burned + 1;
 							}
 						}
 						
@@ -3885,7 +3881,7 @@ public class ray : MonoBehaviour
 							if(block_z.transform.position.x == bb2.transform.position.x)
 							{
 								block_z.AddComponent("die");
-								zx = zx + 1;
+								burned = burned + 1;
 							}
 						}
 						
@@ -3894,7 +3890,7 @@ public class ray : MonoBehaviour
 							if(block_z.transform.position.x == bb3.transform.position.x || block_z.transform.position.y == bb3.transform.position.y)
 							{
 								block_z.AddComponent("die");
-								zx = zx + 1;
+								burned = burned + 1;
 							}
 						}
 						
@@ -3903,7 +3899,7 @@ public class ray : MonoBehaviour
 							if(block_z.tag == bust_color || block_z.tag == "die")
 							{
 								block_z.AddComponent("die");
-								zx = zx + 1;
+								burned = burned + 1;
 							}
 						}
 						
@@ -3913,7 +3909,7 @@ public class ray : MonoBehaviour
 				
 				yield return new WaitForEndOfFrame();
 				steps = steps+1;
-				score_hit=score_hit+(zx*0.5f); 
+				score_hit=score_hit+(burned*0.5f); 
 				score_add();
 				
 				clicked_block = true;
